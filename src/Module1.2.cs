@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+unsafe static partial class Module1
+{
+        internal static string CppStringToNativeMultiline(std.basic_string* str)
+        {
+          string returnValue = null;
+          // StringSize is a byte count, decoded as UTF-8 from StringData; a size above int range
+          // would overflow the cast.
+          returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+          // Every bare LF becomes CRLF so multiline Windows Forms text boxes break lines; an
+          // existing CRLF would become CR CR LF.
+          return returnValue.Replace("\n", "\r\n");
+        }
+
+        internal static string CppStringToNative(std.basic_string* str)
+        {
+          // Line endings are left as stored, for single-line use.
+          string returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+          return returnValue;
+        }
+
+        internal static string CppTextToNative(std.basic_string* str)
+        {
+          string returnValue = null;
+          returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+          return returnValue.Replace("\n", "\r\n");
+        }
+
+        internal static List<int> IntVectorToList(std.vector_int* input)
+        {
+          List<int> result = ConvertIntVector(input);
+          return result;
+        }
+}

@@ -1,0 +1,1235 @@
+internal partial class Module1
+{
+    internal static unsafe void DestroySlot(sigc.cp* e)
+    {
+        DestroySlot((sigc.cq*)e);
+    }
+
+    /// <summary>
+    /// Only the part at +4 needs cleanup. The int at offset 0 holds nothing to release.
+    /// </summary>
+    internal static unsafe void DestroyKeyInfo(mdc.KeyInfo* e)
+    {
+        csg((std.bf*)((nint)e + 4));
+    }
+
+    internal static unsafe void DestroySlot(sigc.cq* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e)
+    {
+        cse((std.bf*)((nint)e + 4));
+        return e;
+    }
+
+    /// <summary>
+    /// The int at offset 0 is copied directly, and the part at +4 is copied through cse, so both
+    /// fields of the copy match f.
+    /// </summary>
+    internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e, mdc.KeyInfo* f)
+    {
+        *(int*)e = *(int*)f;
+        cse((std.bf*)((nint)e + 4), (std.bf*)((nint)f + 4));
+        return e;
+    }
+
+    internal static unsafe sigc.cp* ConstructSlot(sigc.cp* e, sigc.cx* _A_func)
+    {
+        alb((sigc.cq*)e, _A_func);
+        return e;
+    }
+
+    /// <summary>
+    /// The bound functor sits 24 bytes into the slot representation.
+    /// </summary>
+    internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
+    {
+        sigc.@internal.cy* e = (sigc.@internal.cy*)rep;
+        CallFunctor((sigc.cz*)((nint)e + 24), _A_arg1, _A_arg2, _A_arg3, _A_arg4);
+    }
+
+    internal static unsafe void CallFunctor(sigc.cz* e, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
+    {
+        all((sigc.cx*)e, _A_arg1, _A_arg2, _A_arg3, _A_arg4);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.cz* _A_target)
+    {
+        VisitEach(_A_action, (sigc.cx*)_A_target);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.cz* _A_target)
+    {
+        VisitEach(_A_action, (sigc.cx*)_A_target);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.cx* _A_functor)
+    {
+        VisitEachType(_A_action, _A_functor);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.cx* _A_functor)
+    {
+        VisitEachType(_A_action, _A_functor);
+    }
+
+    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.cx* _A_type)
+    {
+        ApplyVisitor(_A_type, _A_action);
+    }
+
+    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.cx* _A_type)
+    {
+        ApplyVisitor(_A_type, _A_action);
+    }
+
+    /// <summary>
+    /// Visiting this functor type does nothing, so every VisitEach chain that ends here has no
+    /// effect.
+    /// </summary>
+    internal static unsafe void ApplyVisitor(sigc.cx* _A_type, sigc.@internal.dc* _A_action)
+    {
+    }
+
+    internal static unsafe void ApplyVisitor(sigc.cx* _A_type, sigc.@internal.dd* _A_action)
+    {
+    }
+
+    /// <summary>
+    /// Flags are combined with bitwise OR, so states 1 and 4 give 5, and combining a state with
+    /// itself leaves it unchanged.
+    /// </summary>
+    internal static mdc.EventState CombineEventStates(mdc.EventState s1, mdc.EventState s2)
+    {
+        mdc.EventState result = s1 | s2;
+        return result;
+    }
+
+    internal static unsafe void DestroySlot(sigc.bd* e)
+    {
+        DestroySlot((sigc.ec*)e);
+    }
+
+    internal static unsafe void ApplyVisitor(sigc.dz* _A_type, sigc.@internal.dd* _A_action)
+    {
+    }
+
+    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.dz* _A_type)
+    {
+        ApplyVisitor(_A_type, _A_action);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.dz* _A_functor)
+    {
+        VisitEachType(_A_action, _A_functor);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.eb* _A_target)
+    {
+        VisitEach(_A_action, (sigc.dz*)_A_target);
+    }
+
+    internal static unsafe void ApplyVisitor(sigc.dz* _A_type, sigc.@internal.dc* _A_action)
+    {
+    }
+
+    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.dz* _A_type)
+    {
+        ApplyVisitor(_A_type, _A_action);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.dz* _A_functor)
+    {
+        VisitEachType(_A_action, _A_functor);
+    }
+
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.eb* _A_target)
+    {
+        VisitEach(_A_action, (sigc.dz*)_A_target);
+    }
+
+    internal static unsafe void CallFunctor(sigc.eb* e)
+    {
+        aml((sigc.dz*)e);
+    }
+
+    /// <summary>
+    /// As in the four-argument form, the functor is found 24 bytes into the rep.
+    /// </summary>
+    internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep)
+    {
+        sigc.@internal.ea* e = (sigc.@internal.ea*)rep;
+        CallFunctor((sigc.eb*)((nint)e + 24));
+    }
+
+    internal static unsafe void DestroySlot(sigc.ec* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe sigc.bd* ConstructSlot(sigc.bd* e, sigc.dz* _A_func)
+    {
+        amp((sigc.ec*)e, _A_func);
+        return e;
+    }
+
+    internal static unsafe void DestroySignal(sigc.ct* e)
+    {
+        csa((sigc.signal_base*)e);
+    }
+
+    internal static unsafe void DestroySignal(sigc.ed* e)
+    {
+        DestroySignal((sigc.ct*)e);
+    }
+
+    internal static unsafe void DestroySignal(sigc.cv* e)
+    {
+        csa((sigc.signal_base*)e);
+    }
+
+    internal static unsafe void DestroySignal(sigc.ee* e)
+    {
+        DestroySignal((sigc.cv*)e);
+    }
+
+    internal static unsafe string GetString(std.bf* str)
+    {
+        string tmp=null;
+    
+        // Decodes csk(str) bytes, not characters, as UTF-8, so a multi-byte character gives one
+        // char for several bytes. Every "\n" then becomes "\r\n", one longer per line break:
+        // "a\nb" (3 chars) comes back as "a\r\nb" (4 chars).
+        tmp=new string(csl(str),0,(int)csk(str),System.Text.Encoding.UTF8 ) ;
+        string outV=tmp.Replace("\n","\r\n");
+        
+        return outV;
+    }
+
+    /// <summary>
+    /// All pointers here are stored in 4-byte int words. Every +4/+12/+16/+20 offset in this class
+    /// depends on that layout.
+    /// </summary>
+    internal static unsafe std._Aux_cont* InitAuxCont(std._Aux_cont* e, std._Container_base_aux* _Pcont)
+    {
+        *(int*)e = (int)_Pcont;
+        return e;
+    }
+
+    internal static unsafe std._Container_base_aux* GetContainer(std._Aux_cont* e)
+    {
+        std._Container_base_aux* result = (std._Container_base_aux*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe std._Container_base_aux* InitContainerBase(std._Container_base_aux* e)
+    {
+        return e;
+    }
+
+    internal static unsafe void OrphanAll(std._Container_base_aux* _Pcont)
+    {
+    }
+
+    /// <summary>
+    /// The iterator starts detached, with a zero container word.
+    /// </summary>
+    internal static unsafe std._Iterator_base_aux* InitIteratorBase(std._Iterator_base_aux* e)
+    {
+        *(int*)e = 0;
+        return e;
+    }
+
+    /// <summary>
+    /// Copies the container's first word into the iterator, not the container's address.
+    /// </summary>
+    internal static unsafe void AdoptContainer(std._Iterator_base_aux* e, std._Container_base_aux* _Pcont)
+    {*(int*)e = *(int*)_Pcont;}
+    
+    /// <summary>
+    /// Two iterators are compatible when their first words, the container words, are equal.
+    /// </summary>
+    internal static unsafe bool IsCompatible(std._Iterator_base_aux* e, std._Iterator_base_aux* 
+    _Other)
+    {
+        int isnull;
+        if(*(int*)e == *(int*)_Other) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+    
+    /// <summary>
+    /// A zero first word means the iterator is attached to no container.
+    /// </summary>
+    internal static unsafe bool HasContainer(std._Iterator_base_aux* e)
+    {
+        int isnull;
+        if(*(int*)e != 0) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    /// <summary>
+    /// This placement form allocates nothing and returns _Where unchanged. The matching delete
+    /// below frees nothing.
+    /// </summary>
+    internal static unsafe void* @new(uint size, void* _Where)
+    {
+        void* result = _Where;
+        
+        return result;
+    }
+    
+    internal static unsafe void delete(void* pointer, void* _Where)
+    {
+    }
+
+    /// <summary>
+    /// The message text sits 12 bytes into the logic_error object, and csl reads it from there.
+    /// </summary>
+    internal static unsafe sbyte* What(std.logic_error* e)
+    {
+        sbyte* result = csl((std.bf*)((nint)e+12));
+        return result;
+    }
+
+    internal static unsafe void DestroyObjectRef(grt.ew* e)
+    {
+        csr((grt.ValueRef*)e);
+    }
+
+    internal static unsafe sigc.bd* AssignSlot(sigc.bd* e, sigc.bd* f)
+    {
+        AssignSlot((sigc.ec*)e, (sigc.ec*)f);
+        sigc.bd* result = e;
+        return result;
+    }
+    
+    internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* e)
+    {
+        // A zero count word means an empty pointer, so only a non-zero count is passed to anu.
+        if(*(int*)e != 0) { anu(*(int*)e); }
+    }
+    
+    /// <summary>
+    /// The count word is copied first, then passed to ant only when non-zero, so an empty source
+    /// stays empty with no call.
+    /// </summary>
+    internal static unsafe boost.detail.shared_count* CopySharedCount(boost.detail.shared_count* e, 
+    boost.detail.shared_count* r)
+    {
+        *(int*)e = *(int*)r;
+        if(*(int*)e != 0) { ant(*(int*)e); }
+        return e;
+    }
+    
+    /// <summary>
+    /// Same rule as CopySharedCount: a zero weak count is copied with no anv call.
+    /// </summary>
+    internal static unsafe boost.detail.weak_count* CopyWeakCount(boost.detail.weak_count* e, 
+    boost.detail.weak_count* r)
+    {
+        *(int*)e = *(int*)r;
+        if(*(int*)e != 0) { anv(*(int*)e); }
+        return e;
+    }
+
+    internal static unsafe string ConvertString(std.bf* str123)
+    {
+        string tmp=null;
+    
+        // Same conversion as GetString. csk(str123) is a byte count, and each "\n" grows to
+        // "\r\n", so the managed length can differ from the byte count in either direction.
+        tmp=new string(csl(str123),0,(int)csk(str123),System.Text.Encoding.UTF8 ) ;
+        string outV=tmp.Replace("\n","\r\n");
+        
+        return outV;
+    }
+
+    /// <summary>
+    /// The value is always destroyed. Bit 0 of flags decides whether its memory is also freed. The
+    /// returned pointer is e either way, so it must not be used after a flags value with bit 0 set.
+    /// </summary>
+    internal static unsafe void* DeleteValueRef(grt.ValueRef* e, 
+    uint flags)
+    {
+        csr(e);
+        if((flags&1u) != 0u) { delete((void*)e); }
+        void* result2 = (void*)e;
+        return result2;
+    }
+
+    /// <summary>
+    /// Values of this type pass between layers unchanged.
+    /// </summary>
+    internal static int ToManaged(int input)
+    {
+        int result = input;
+        return result;
+    }
+
+    internal static unsafe string ToManaged(std.bf* input)
+    {
+        string result = ConvertString(input);
+        return result;
+    }
+
+    internal static int ToNative(int input)
+    {
+        int result = input;
+        return result;
+    }
+
+    internal static bool ToNative(bool input)
+    {
+        bool result = input;
+        return result;
+    }
+
+    internal static unsafe void DestroySlot(sigc.fl* e)
+    {
+        DestroySlot((sigc.fm*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fm* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fn* e)
+    {
+        DestroySlot((sigc.fo*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fo* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.ch* e)
+    {
+        DestroySlot((sigc.fu*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.bg* e)
+    {
+        DestroySlot((sigc.fv*)e);
+    }
+
+    internal static unsafe sigc.bg* AssignSlot(sigc.bg* e, sigc.bg* f)
+    {
+        AssignSlot((sigc.fv*)e, (sigc.fv*)f);
+        sigc.bg* result = e;
+        return result;
+    }
+
+    internal static unsafe void DestroySlot(sigc.fu* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fv* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    /// <summary>
+    /// The object pointer is the first word and the shared count is at +4. Copying both makes the
+    /// target share ownership with f.
+    /// </summary>
+    internal static unsafe boost.bj* CopySharedPtr(boost.bj* e, boost.bj* f)
+    {
+        *(int*)e = *(int*)f;
+        CopySharedCount((boost.detail.shared_count*)((nint)e + 4), (boost.detail.shared_count*)((nint)f + 4));
+        return e;
+    }
+
+    /// <summary>
+    /// Only the count at +4 is released. The object pointer word is left as it is.
+    /// </summary>
+    internal static unsafe void DestroySharedPtr(boost.bj* e)
+    {
+        ReleaseSharedCount((boost.detail.shared_count*)((nint)e + 4));
+    }
+
+    internal static unsafe void DestroySlot(sigc.fw* e)
+    {
+        DestroySlot((sigc.fy*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fx* e)
+    {
+        DestroySlot((sigc.fz*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fy* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe void DestroySlot(sigc.fz* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe sigc.bk* AssignSlot(sigc.bk* e, sigc.bk* f)
+    {
+        AssignSlot((sigc.gd*)e, (sigc.gd*)f);
+        sigc.bk* result = e;
+        return result;
+    }
+
+    internal static unsafe void DestroySlot(sigc.ga* e)
+    {
+        DestroySlot((sigc.gb*)e);
+    }
+
+    internal static unsafe sigc.fw* AssignSlot(sigc.fw* e, sigc.fw* f)
+    {
+        AssignSlot((sigc.fy*)e, (sigc.fy*)f);
+        sigc.fw* result = e;
+        return result;
+    }
+
+    internal static unsafe void DestroySlot(sigc.gb* e)
+    {
+        cry((sigc.slot_base*)e);
+    }
+
+    internal static unsafe std.bp* VectorBegin(std.fj* e, std.bp* f)
+    {
+        ConstructIterator(f, (std.bf*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
+        std.bp* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bp* VectorEnd(std.fj* e, std.bp* f)
+    {
+        ConstructIterator(f, (std.bf*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
+        std.bp* result = f;
+        return result;
+    }
+
+    internal static unsafe uint VectorSize(std.fj* e)
+    {
+        // The element size in this vector is 28 bytes. +12 is the first element and +16 is one
+        // past the last one in use, so a span of 84 bytes gives a size of 3.
+        uint result = (uint)((*(int*)((nint)e + 16) - *(int*)((nint)e + 12)) / 28);
+        return result;
+    }
+
+    internal static unsafe std.bq.br* ListBegin(std.bq* e, std.bq.br* f)
+    {
+        // +20 holds the head sentinel node. Begin is the node after the head, and end is the head
+        // itself, so an empty list has begin == end.
+        ConstructIterator(f, *NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
+        std.bq.br* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bq.br* ListEnd(std.bq* e, std.bq.br* f)
+    {
+        ConstructIterator(f, (std.hf._Node*)*(int*)((nint)e + 20), e);
+        std.bq.br* result = f;
+        return result;
+    }
+
+    internal static unsafe grt.ev* CopyRef(grt.ev* e, grt.ev* @ref)
+    {
+        csq((grt.ValueRef*)e, (grt.ValueRef*)@ref);
+        return e;
+    }
+
+    internal static unsafe grt.ew* ConstructObjectRef(grt.ew* e, grt.@internal.Object* obj)
+    {
+        csq((grt.ValueRef*)e, (grt.@internal.Value*)obj);
+        return e;
+    }
+
+    internal static unsafe std.bf* GetClassName(grt.ew* e)
+    {
+        std.bf* result = cvg(GetObject(e));
+        return result;
+    }
+
+    internal static unsafe bool IsInstanceOf(grt.ew* e, std.bf* klass)
+    {
+        bool result = cvi(GetObject(e), klass);
+        return result;
+    }
+
+    internal static unsafe grt.ez* CopyRef(grt.ez* e, grt.ez* @ref)
+    {
+        csq((grt.ValueRef*)e, (grt.ValueRef*)@ref);
+        return e;
+    }
+
+    internal static unsafe sigc.ec* AssignSlot(sigc.ec* e, sigc.ec* src)
+    {
+        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        sigc.ec* result = e;
+        return result;
+    }
+
+    internal static unsafe std.bt* VectorBegin(std.bh* e, std.bt* f)
+    {
+        ConstructIterator(f, (int*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
+        std.bt* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bb* VectorBegin(std.bh* e, std.bb* f)
+    {
+        ConstructIterator(f, (int*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
+        std.bb* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bb* VectorEnd(std.bh* e, std.bb* f)
+    {
+        ConstructIterator(f, (int*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
+        std.bb* result = f;
+        return result;
+    }
+
+    internal static unsafe uint VectorSize(std.bh* e)
+    {
+        // The elements are 4-byte ints, so the shift by 2 divides the byte span by 4. For example,
+        // 12 bytes gives 3.
+        uint result = (uint)(*(int*)((nint)e + 16) - *(int*)((nint)e + 12) >> 2);
+        return result;
+    }
+
+    internal static unsafe bool IteratorsDiffer(std.bb* e, std.bb* _Right)
+    {
+        int isnull;
+        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    internal static unsafe std.bf* Dereference(std.bq.br* e)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // The head node at +20 is the end position and holds no value, so dereferencing it is
+        // rejected.
+        if (*(int*)((nint)e + 4) == *(int*)((nint)anh((std._Iterator_base_aux*)e) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        std.bf* result = NodeValue((std.hf._Node*)*(int*)((nint)e + 4));
+        return result;
+    }
+
+    internal static unsafe bool IteratorsDiffer(std.bq.br* e, std.bq.br* _Right)
+    {
+        int isnull;
+        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    internal static unsafe std.bf* Dereference(std.bp* e)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // An iterator at or past +16 (the end position) can't be dereferenced. Only the end side
+        // is checked here, unsigned.
+        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)anh((std._Iterator_base_aux*)e) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        std.bf* result = (std.bf*)*(int*)((nint)e + 4);
+        return result;
+    }
+
+    internal static unsafe bool IteratorsDiffer(std.bp* e, std.bp* _Right)
+    {
+        int isnull;
+        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    internal static unsafe sigc.fv* AssignSlot(sigc.fv* e, sigc.fv* src)
+    {
+        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        sigc.fv* result = e;
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the raw pointer from the first word, with no change to any count.
+    /// </summary>
+    internal static unsafe Recordset_data_storage* GetPointer(boost.bj* e)
+    {
+        Recordset_data_storage* result = (Recordset_data_storage*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe sigc.fy* AssignSlot(sigc.fy* e, sigc.fy* src)
+    {
+        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        sigc.fy* result = e;
+        return result;
+    }
+
+    internal static unsafe sigc.fx* CopySlot(sigc.fx* e, sigc.fx* src)
+    {
+        CopySlot((sigc.fz*)e, (sigc.fz*)src);
+        return e;
+    }
+
+    internal static unsafe sigc.gd* AssignSlot(sigc.gd* e, sigc.gd* src)
+    {
+        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        sigc.gd* result = e;
+        return result;
+    }
+
+    internal static unsafe sigc.ga* CopySlot(sigc.ga* e, sigc.ga* src)
+    {
+        CopySlot((sigc.gb*)e, (sigc.gb*)src);
+        return e;
+    }
+
+    internal static unsafe void DestroyContainer(std.gm* e)
+    {
+        arb((std.hh*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.gn* e)
+    {
+        DestroyContainer((std.hc*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.gv* e)
+    {
+        aru((std.hj*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.hb* e)
+    {
+        DestroyContainer((std.hd*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.hc* e)
+    {
+        DestroyContainer((std.hf*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.hd* e)
+    {
+        DestroyContainer((std.hg*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.hf* e)
+    {
+        arb((std.hh*)e);
+    }
+
+    internal static unsafe void DestroyContainer(std.hg* e)
+    {
+        asd((std.hk*)e);
+    }
+
+    /// <summary>
+    /// The allocator holds no state, so construction and copying only return e.
+    /// </summary>
+    internal static unsafe std.ge* ConstructAllocator(std.ge* e)
+    {
+        return e;
+    }
+
+    internal static unsafe std.ge* ConstructAllocator(std.ge* e, std.ge* f)
+    {
+        return e;
+    }
+
+    /// <summary>
+    /// The count is ignored. The whole block is freed by its pointer.
+    /// </summary>
+    internal static unsafe void Deallocate(std.ge* e, std.bf* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe std.bf* Allocate(std.ge* e, uint _Count)
+    {
+        std.bf* result = avz(_Count, 0);
+        return result;
+    }
+
+    internal static unsafe uint MaxSize(std.fj* e)
+    {
+        uint result = asz((std.ge*)((nint)e + 8));
+        return result;
+    }
+
+    /// <summary>
+    /// All three pointers are zeroed first so the vector reads as empty on every path. A capacity
+    /// of 0 allocates nothing and returns false. +12 and +16 both point at the new block, and +20
+    /// points capacity*28 bytes past it: a capacity of 3 puts +20 at begin+84.
+    /// </summary>
+    internal static unsafe bool AllocateStorage(std.fj* e, uint _Capacity)
+    {
+        *(int*)((nint)e + 12) = 0;
+        *(int*)((nint)e + 16) = 0;
+        *(int*)((nint)e + 20) = 0;
+        bool result;
+        if (_Capacity == 0u)
+        {
+            result = false;
+        }
+        else
+        {
+            if (MaxSize(e) < _Capacity)
+            {
+                aqz();
+            }
+            else
+            {
+                *(int*)((nint)e + 12) = (int)Allocate((std.ge*)((nint)e + 8), _Capacity);
+                *(int*)((nint)e + 16) = *(int*)((nint)e + 12);
+                *(int*)((nint)e + 20) = *(int*)((nint)e + 12) + (int)_Capacity * 28;
+            }
+            result = true;
+        }
+        return result;
+    }
+
+    internal static unsafe void DestroyRange(std.fj* e, std.bf* _First, std.bf* _Last)
+    {
+        awa(_First, _Last, (std.ge*)((nint)e + 8));
+    }
+
+    /// <summary>
+    /// Elements are destroyed only over [+12, +16), the ones in use. The block is freed by its full
+    /// capacity, (+20 - +12)/28. Zeroing all three pointers afterwards makes a second call do
+    /// nothing.
+    /// </summary>
+    internal static unsafe void Tidy(std.fj* e)
+    {
+        if (*(int*)((nint)e + 12) != 0)
+        {
+            DestroyRange(e, (std.bf*)*(int*)((nint)e + 12), (std.bf*)*(int*)((nint)e + 16));
+            Deallocate((std.ge*)((nint)e + 8), (std.bf*)*(int*)((nint)e + 12), (uint)((*(int*)((nint)e + 20) - *(int*)((nint)e + 12)) / 28));
+        }
+        *(int*)((nint)e + 12) = 0;
+        *(int*)((nint)e + 16) = 0;
+        *(int*)((nint)e + 20) = 0;
+    }
+
+    /// <summary>
+    /// The next-node link is the first word of a node, so the node address is reused as the link
+    /// address.
+    /// </summary>
+    internal static unsafe std.hf._Node** NextNodeRef(std.hf._Node* _Pnode)
+    {
+        return (std.hf._Node**)_Pnode;
+    }
+
+    internal static unsafe std.bf* NodeValue(std.hf._Node* _Pnode)
+    {
+        // A node's value starts 8 bytes in, after the two link words.
+        std.bf* result = (std.bf*)((nint)_Pnode + 8);
+        return result;
+    }
+
+    internal static unsafe std.bq.bs* ListBegin(std.bq* e, std.bq.bs* f)
+    {
+        att(f, *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
+        std.bq.bs* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bq.bs* ListEnd(std.bq* e, std.bq.bs* f)
+    {
+        att(f, *(int*)((nint)e + 20), e);
+        std.bq.bs* result = f;
+        return result;
+    }
+
+    /// <summary>
+    /// atf releases the head with a count of 1 only after both ati calls that read through it. The
+    /// head pointer is then zeroed so the list no longer refers to freed memory.
+    /// </summary>
+    internal static unsafe void TidyList(std.bq* e)
+    {
+        atc(e);
+        ati((std.hv*)((nint)e + 12), NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)));
+        ati((std.hv*)((nint)e + 12), atb(*(int*)((nint)e + 20)));
+        atf((std.hu*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
+        *(int*)((nint)e + 20) = 0;
+    }
+
+    internal static unsafe grt.ew* ConstructObjectRef(grt.ew* e)
+    {
+        csq((grt.ValueRef*)e);
+        return e;
+    }
+
+    /// <summary>
+    /// The object pointer is the first word of the reference, read without any count change.
+    /// </summary>
+    internal static unsafe grt.@internal.Object* GetObject(grt.ew* e)
+    {
+        grt.@internal.Object* result = (grt.@internal.Object*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe std.gs* ConstructAllocator(std.gs* e, std.gs* f)
+    {
+        return e;
+    }
+
+    internal static unsafe void Deallocate(std.gs* e, int* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe int* Allocate(std.gs* e, uint _Count)
+    {
+        int* result = awb(_Count, 0);
+        return result;
+    }
+
+    internal static unsafe std.go* ConstructAllocator(std.go* e, std.go* f)
+    {
+        return e;
+    }
+
+    /// <summary>
+    /// A null begin pointer means no storage, so capacity is 0. Otherwise it is the reserved span,
+    /// not the used span, divided by 4.
+    /// </summary>
+    internal static unsafe uint VectorCapacity(std.bh* e)
+    {
+        int capacity;
+        if (*(int*)((nint)e + 12) == 0)
+        {
+            capacity = 0;
+        }
+        else
+        {
+            capacity = *(int*)((nint)e + 20) - *(int*)((nint)e + 12) >> 2;
+        }
+        uint result = (uint)capacity;
+        return result;
+    }
+
+    internal static unsafe std.bt* VectorEnd(std.bh* e, std.bt* f)
+    {
+        ConstructIterator(f, (int*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
+        std.bt* result = f;
+        return result;
+    }
+
+    internal static unsafe uint MaxSize(std.bh* e)
+    {
+        uint result = atj((std.gs*)((nint)e + 8));
+        return result;
+    }
+
+    /// <summary>
+    /// Same scheme as the 28-byte vector with 4-byte elements. A capacity of 5 puts +20 at begin+20
+    /// while +16 stays at begin, so size is 0 and capacity is 5.
+    /// </summary>
+    internal static unsafe bool AllocateStorage(std.bh* e, uint _Capacity)
+    {
+        *(int*)((nint)e + 12) = 0;
+        *(int*)((nint)e + 16) = 0;
+        *(int*)((nint)e + 20) = 0;
+        bool result;
+        if (_Capacity == 0u)
+        {
+            result = false;
+        }
+        else
+        {
+            if (MaxSize(e) < _Capacity)
+            {
+                ars();
+            }
+            else
+            {
+                *(int*)((nint)e + 12) = (int)Allocate((std.gs*)((nint)e + 8), _Capacity);
+                *(int*)((nint)e + 16) = *(int*)((nint)e + 12);
+                *(int*)((nint)e + 20) = *(int*)((nint)e + 12) + (int)_Capacity * 4;
+            }
+            result = true;
+        }
+        return result;
+    }
+
+    internal static unsafe void DestroyRange(std.bh* e, int* _First, int* _Last)
+    {
+        awc(_First, _Last, (std.gs*)((nint)e + 8));
+    }
+
+    /// <summary>
+    /// Same order as the 28-byte Tidy: destroy the used range, free the whole capacity, then zero
+    /// the pointers so a repeated call does nothing.
+    /// </summary>
+    internal static unsafe void Tidy(std.bh* e)
+    {
+        if (*(int*)((nint)e + 12) != 0)
+        {
+            DestroyRange(e, (int*)*(int*)((nint)e + 12), (int*)*(int*)((nint)e + 16));
+            Deallocate((std.gs*)((nint)e + 8), (int*)*(int*)((nint)e + 12), (uint)(*(int*)((nint)e + 20) - *(int*)((nint)e + 12) >> 2));
+        }
+        *(int*)((nint)e + 12) = 0;
+        *(int*)((nint)e + 16) = 0;
+        *(int*)((nint)e + 20) = 0;
+    }
+
+    internal static unsafe std.bt* ConstructIterator(std.bt* e, int* _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ConstructIterator((std.bb*)e, _Ptr, _Pvector);
+        return e;
+    }
+
+    /// <summary>
+    /// The pointer must lie in [begin, last] of the vector, with both ends included, so an end
+    /// iterator is allowed. The comparisons are unsigned. A null vector or an out-of-range pointer
+    /// goes to _invalid_parameter_noinfo before the container is adopted.
+    /// </summary>
+    internal static unsafe std.bb* ConstructIterator(std.bb* e, int* _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ConstructIteratorBase((std.hl*)e);
+        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        AdoptContainer((std._Iterator_base_aux*)e, _Pvector);
+        *(int*)((nint)e + 4) = (int)_Ptr;
+        return e;
+    }
+
+    /// <summary>
+    /// Both iterators must belong to the same container, compared by their first word. Only the
+    /// left one is checked for having a container.
+    /// </summary>
+    internal static unsafe bool IteratorsEqual(std.bb* e, std.bb* _Right)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int isnull;
+        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    internal static unsafe std.bu.bw* ListBegin(std.bu* e, std.bu.bw* f)
+    {
+        atv(f, *(int*)atl(*(int*)((nint)e + 20)), e);
+        std.bu.bw* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bu.bv* ListBegin(std.bu* e, std.bu.bv* f)
+    {
+        atw(f, *(int*)atl(*(int*)((nint)e + 20)), e);
+        std.bu.bv* result = f;
+        return result;
+    }
+
+    internal static unsafe std.bu.bv* ListEnd(std.bu* e, std.bu.bv* f)
+    {
+        atw(f, *(int*)((nint)e + 20), e);
+        std.bu.bv* result = f;
+        return result;
+    }
+
+    /// <summary>
+    /// Same order as the other TidyList: the two ats calls read through the head before atp
+    /// releases it, and +20 is cleared last.
+    /// </summary>
+    internal static unsafe void TidyList(std.bu* e)
+    {
+        atn(e);
+        ats((std.hx*)((nint)e + 12), atl(*(int*)((nint)e + 20)));
+        ats((std.hx*)((nint)e + 12), atm(*(int*)((nint)e + 20)));
+        atp((std.hw*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
+        *(int*)((nint)e + 20) = 0;
+    }
+
+    internal static unsafe std.gw* ConstructAllocator(std.gw* e, std.gw* f)
+    {
+        return e;
+    }
+
+    /// <summary>
+    /// The node is stored before the null-list check. A null list is reported but the node word is
+    /// already written.
+    /// </summary>
+    internal static unsafe std.bq.br* ConstructIterator(std.bq.br* e, std.hf._Node* _Pnode, std.bq* _Plist)
+    {
+        ConstructIteratorBase((std.hm*)e);
+        *(int*)((nint)e + 4) = (int)_Pnode;
+        if (_Plist == null)
+        {
+            _invalid_parameter_noinfo();
+        }
+        AdoptContainer((std._Iterator_base_aux*)e, (std._Container_base_aux*)_Plist);
+        return e;
+    }
+
+    /// <summary>
+    /// Increment follows the next link at offset 0 of the node. It refuses to move past the head,
+    /// which is the end position.
+    /// </summary>
+    internal static unsafe std.bq.br* Increment(std.bq.br* e)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if (*(int*)((nint)e + 4) == *(int*)((nint)anh((std._Iterator_base_aux*)e) + 20))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)e + 4) = *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 4));
+        std.bq.br* result = e;
+        return result;
+    }
+
+    internal static unsafe bool IteratorsEqual(std.bq.br* e, std.bq.br* _Right)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int isnull;
+        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    /// <summary>
+    /// Same range rule as the int iterator: begin &lt;= _Ptr &lt;= last, where last is the
+    /// one-past-end position at +16.
+    /// </summary>
+    internal static unsafe std.bp* ConstructIterator(std.bp* e, std.bf* _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ConstructIteratorBase((std.hn*)e);
+        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        AdoptContainer((std._Iterator_base_aux*)e, _Pvector);
+        *(int*)((nint)e + 4) = (int)_Ptr;
+        return e;
+    }
+
+    /// <summary>
+    /// Moves by one 28-byte element. An iterator already at the end position is rejected before it
+    /// moves.
+    /// </summary>
+    internal static unsafe std.bp* Increment(std.bp* e)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)anh((std._Iterator_base_aux*)e) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)((nint)e + 4) = *(int*)((nint)e + 4) + 28;
+        std.bp* result = e;
+        return result;
+    }
+
+    internal static unsafe bool IteratorsEqual(std.bp* e, std.bp* _Right)
+    {
+        if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
+        {
+            _invalid_parameter_noinfo();
+        }
+        int isnull;
+        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
+        bool result = isnull!=0;
+        return result;
+    }
+
+    internal static unsafe sigc.fz* CopySlot(sigc.fz* e, sigc.fz* src)
+    {
+        crr((sigc.slot_base*)e, (sigc.slot_base*)src);
+        return e;
+    }
+
+    internal static unsafe sigc.gb* CopySlot(sigc.gb* e, sigc.gb* src)
+    {
+        crr((sigc.slot_base*)e, (sigc.slot_base*)src);
+        return e;
+    }
+
+    internal static unsafe Recordset* GetPointer(boost.bi* e)
+    {
+        Recordset* result = (Recordset*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe Sql_editor* GetPointer(boost.bo* e)
+    {
+        Sql_editor* result = (Sql_editor*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe std.hl* ConstructIteratorBase(std.hl* e)
+    {
+        ast((std.hp*)e);
+        return e;
+    }
+
+    internal static unsafe std.hm* ConstructIteratorBase(std.hm* e)
+    {
+        asu((std.hq*)e);
+        return e;
+    }
+
+    internal static unsafe std.hn* ConstructIteratorBase(std.hn* e)
+    {
+        asv((std.hr*)e);
+        return e;
+    }
+
+    /// <summary>
+    /// asw runs before the optional free. Bit 0 of flags controls only the delete, and e is
+    /// returned in both cases.
+    /// </summary>
+    internal static unsafe void* DeleteSharedPtr(boost.bi* e, uint flags)
+    {
+        asw(e);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)e);
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    /// <summary>
+    /// Releases the count at +4 first, then frees e only when bit 0 of flags is set.
+    /// </summary>
+    internal static unsafe void* DeleteSharedPtr(boost.bj* e, uint flags)
+    {
+        DestroySharedPtr(e);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)e);
+        }
+        void* result = (void*)e;
+        return result;
+    }
+}
