@@ -1,0 +1,31 @@
+// Stand-in for boost's shared counts. A count word is 0 or the address of a count block: the use
+// count at +0, the weak count at +4 (all uses together hold one weak count), the owned object at +8.
+internal static partial class Module1
+{
+    internal static unsafe void ant(int count)
+    {
+        ++*(int*)count;
+    }
+
+    internal static unsafe void anv(int count)
+    {
+        ++*(int*)((nint)count + 4);
+    }
+
+    internal static unsafe void anu(int count)
+    {
+        if (--*(int*)count == 0)
+        {
+            delete((void*)*(int*)((nint)count + 8));
+            if (--*(int*)((nint)count + 4) == 0)
+            {
+                delete((void*)count);
+            }
+        }
+    }
+
+    internal static unsafe void asw(boost.bi* e)
+    {
+        ReleaseSharedCount((boost.detail.shared_count*)((nint)e + 4));
+    }
+}

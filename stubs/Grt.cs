@@ -1,0 +1,55 @@
+// Stand-in for the object runtime grt. A ValueRef's word 0 is its value or 0; a value's word 0 is
+// its reference count; an object's word at +4 leads to its class: the class name, a native string,
+// at +0 and the parent class at +28 (or 0).
+using System;
+
+internal static partial class Module1
+{
+    internal static unsafe void csq(grt.ValueRef* e)
+    {
+        *(int*)e = 0;
+    }
+
+    internal static unsafe void csq(grt.ValueRef* e, grt.ValueRef* other)
+    {
+        csq(e, (grt.@internal.Value*)*(int*)other);
+    }
+
+    internal static unsafe void csq(grt.ValueRef* e, grt.@internal.Value* value)
+    {
+        *(int*)e = (int)value;
+        if (value != null)
+        {
+            ++*(int*)value;
+        }
+    }
+
+    internal static unsafe void csr(grt.ValueRef* e)
+    {
+        int value = *(int*)e;
+        if (value != 0 && --*(int*)value == 0)
+        {
+            delete((void*)value);
+        }
+        *(int*)e = 0;
+    }
+
+    internal static unsafe std.bf* cvg(grt.@internal.Object* e)
+    {
+        std.bf* result = (std.bf*)*(int*)((nint)e + 4);
+        return result;
+    }
+
+    internal static unsafe bool cvi(grt.@internal.Object* e, std.bf* name)
+    {
+        ReadOnlySpan<byte> wanted = new ReadOnlySpan<byte>(csl(name), (int)csk(name));
+        for (int klass = *(int*)((nint)e + 4); klass != 0; klass = *(int*)((nint)klass + 28))
+        {
+            if (wanted.SequenceEqual(new ReadOnlySpan<byte>(csl((std.bf*)klass), (int)csk((std.bf*)klass))))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+}

@@ -1,0 +1,71 @@
+// Stand-in for the signal library sigc. A slot is +0 a pointer to its rep, +4 the blocked flag; a
+// rep is a 24-byte header (unused here) followed by the functor, one function pointer to a static
+// method. A signal's impl pointer at +4 leads to a block whose word 0 is its reference count.
+internal static partial class Module1
+{
+    internal static unsafe void alb(sigc.cq* e, sigc.cx* func)
+    {
+        sigc.@internal.cy* rep = (sigc.@internal.cy*)@new((uint)sizeof(sigc.@internal.cy));
+        rep->functor = *func;
+        *(int*)e = (int)rep;
+        *(int*)((nint)e + 4) = 0;
+    }
+
+    internal static unsafe void amp(sigc.ec* e, sigc.dz* func)
+    {
+        sigc.@internal.ea* rep = (sigc.@internal.ea*)@new((uint)sizeof(sigc.@internal.ea));
+        rep->functor = *func;
+        *(int*)e = (int)rep;
+        *(int*)((nint)e + 4) = 0;
+    }
+
+    internal static unsafe void all(sigc.cx* e, int* a1, int* a2, int* a3, int* a4)
+    {
+        e->function(*a1, *a2, *a3, *a4);
+    }
+
+    internal static unsafe void aml(sigc.dz* e)
+    {
+        e->function();
+    }
+
+    internal static unsafe void cry(sigc.slot_base* e)
+    {
+        delete((void*)*(int*)e);
+        *(int*)e = 0;
+    }
+
+    /// <summary>
+    /// Both rep types are the header and one function pointer, so one copy serves both.
+    /// </summary>
+    internal static unsafe void crr(sigc.slot_base* e, sigc.slot_base* src)
+    {
+        int rep = *(int*)src;
+        if (rep != 0)
+        {
+            sigc.@internal.cy* copy = (sigc.@internal.cy*)@new((uint)sizeof(sigc.@internal.cy));
+            *copy = *(sigc.@internal.cy*)rep;
+            rep = (int)copy;
+        }
+        *(int*)e = rep;
+        *(int*)((nint)e + 4) = *(int*)((nint)src + 4);
+    }
+
+    internal static unsafe void cvp(sigc.slot_base* e, sigc.slot_base* src)
+    {
+        if (e != src)
+        {
+            cry(e);
+            crr(e, src);
+        }
+    }
+
+    internal static unsafe void csa(sigc.signal_base* e)
+    {
+        int impl = *(int*)((nint)e + 4);
+        if (impl != 0 && --*(int*)impl == 0)
+        {
+            delete((void*)impl);
+        }
+    }
+}

@@ -1,0 +1,220 @@
+// Stand-in for the C runtime and the C++ standard library that Module1 calls.
+// A native string (std.bf, 28 bytes) is laid out here as: +0 a pointer to its own heap block of
+// bytes with a NUL after them (allocated also for an empty string), +4 the byte count; the other
+// 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's address;
+// list nodes are +0 next, +4 prev, +8 value. The checked-iterator failures and the length errors
+// that end the native process are thrown here instead.
+using System;
+
+internal static partial class Module1
+{
+    internal static void _invalid_parameter_noinfo()
+    {
+        throw new ArgumentException("invalid parameter");
+    }
+
+    internal static unsafe std.bf* cse(std.bf* e)
+    {
+        *(int*)e = (int)@new(1u);
+        *(int*)((nint)e + 4) = 0;
+        return e;
+    }
+
+    internal static unsafe std.bf* cse(std.bf* e, std.bf* right)
+    {
+        uint count = csk(right);
+        byte* bytes = (byte*)@new(count + 1u);
+        Buffer.MemoryCopy(csl(right), bytes, count, count);
+        *(int*)e = (int)bytes;
+        *(int*)((nint)e + 4) = (int)count;
+        return e;
+    }
+
+    internal static unsafe void csg(std.bf* e)
+    {
+        delete((void*)*(int*)e);
+        *(int*)e = 0;
+        *(int*)((nint)e + 4) = 0;
+    }
+
+    internal static unsafe sbyte* csl(std.bf* e)
+    {
+        sbyte* result = (sbyte*)*(int*)e;
+        return result;
+    }
+
+    internal static unsafe uint csk(std.bf* e)
+    {
+        uint result = *(uint*)((nint)e + 4);
+        return result;
+    }
+
+    internal static unsafe std.bf* avz(uint count, int hint)
+    {
+        std.bf* result = (std.bf*)@new(count * 28u);
+        return result;
+    }
+
+    internal static unsafe int* awb(uint count, int hint)
+    {
+        int* result = (int*)@new(count * 4u);
+        return result;
+    }
+
+    internal static unsafe uint asz(std.ge* e)
+    {
+        return uint.MaxValue / 28u;
+    }
+
+    internal static unsafe uint atj(std.gs* e)
+    {
+        return uint.MaxValue / 4u;
+    }
+
+    internal static void aqz()
+    {
+        throw new ArgumentOutOfRangeException("_Capacity", "vector<T> too long");
+    }
+
+    internal static void ars()
+    {
+        throw new ArgumentOutOfRangeException("_Capacity", "vector<T> too long");
+    }
+
+    internal static unsafe void awa(std.bf* first, std.bf* last, std.ge* al)
+    {
+        for (; first != last; first = (std.bf*)((nint)first + 28))
+        {
+            csg(first);
+        }
+    }
+
+    internal static unsafe void awc(int* first, int* last, std.gs* al)
+    {
+    }
+
+    /// <summary>
+    /// The iterator's word 0 is the aux pointer; the aux block's word 0 is the container.
+    /// </summary>
+    internal static unsafe std._Container_base_aux* anh(std._Iterator_base_aux* e)
+    {
+        std._Container_base_aux* result = null;
+        if (*(int*)e != 0)
+        {
+            result = GetContainer((std._Aux_cont*)*(int*)e);
+        }
+        return result;
+    }
+
+    internal static unsafe void ast(std.hp* e)
+    {
+        InitIteratorBase((std._Iterator_base_aux*)e);
+    }
+
+    internal static unsafe void asu(std.hq* e)
+    {
+        InitIteratorBase((std._Iterator_base_aux*)e);
+    }
+
+    internal static unsafe void asv(std.hr* e)
+    {
+        InitIteratorBase((std._Iterator_base_aux*)e);
+    }
+
+    internal static unsafe void arb(std.hh* e)
+    {
+        delete((void*)*(int*)e);
+    }
+
+    internal static unsafe void aru(std.hj* e)
+    {
+        delete((void*)*(int*)e);
+    }
+
+    internal static unsafe void asd(std.hk* e)
+    {
+        delete((void*)*(int*)e);
+    }
+
+    internal static unsafe void att(std.bq.bs* e, int node, std.bq* list)
+    {
+        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, list);
+    }
+
+    /// <summary>
+    /// Destroys the string in every node after the head, then frees the nodes as atn does.
+    /// </summary>
+    internal static unsafe void atc(std.bq* e)
+    {
+        int head = *(int*)((nint)e + 20);
+        for (int node = *(int*)head; node != head; node = *(int*)node)
+        {
+            csg(NodeValue((std.hf._Node*)node));
+        }
+        atn((std.bu*)e);
+    }
+
+    internal static unsafe void ati(std.hv* al, std.hf._Node** link)
+    {
+    }
+
+    internal static unsafe std.hf._Node** atb(int node)
+    {
+        std.hf._Node** result = (std.hf._Node**)((nint)node + 4);
+        return result;
+    }
+
+    internal static unsafe void atf(std.hu* al, int node, uint count)
+    {
+        delete((void*)node);
+    }
+
+    internal static unsafe int* atl(int node)
+    {
+        int* result = (int*)node;
+        return result;
+    }
+
+    internal static unsafe int* atm(int node)
+    {
+        int* result = (int*)((nint)node + 4);
+        return result;
+    }
+
+    /// <summary>
+    /// Frees every node after the head, links the head to itself and sets the size at +24 to 0.
+    /// </summary>
+    internal static unsafe void atn(std.bu* e)
+    {
+        int head = *(int*)((nint)e + 20);
+        int node = *atl(head);
+        while (node != head)
+        {
+            int next = *atl(node);
+            delete((void*)node);
+            node = next;
+        }
+        *atl(head) = head;
+        *atm(head) = head;
+        *(int*)((nint)e + 24) = 0;
+    }
+
+    internal static unsafe void ats(std.hx* al, int* link)
+    {
+    }
+
+    internal static unsafe void atp(std.hw* al, int node, uint count)
+    {
+        delete((void*)node);
+    }
+
+    internal static unsafe void atv(std.bu.bw* e, int node, std.bu* list)
+    {
+        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, (std.bq*)list);
+    }
+
+    internal static unsafe void atw(std.bu.bv* e, int node, std.bu* list)
+    {
+        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, (std.bq*)list);
+    }
+}
