@@ -1,4 +1,5 @@
 // Test helper: makes native data in the stand-in heap, in the layouts that stubs/ describe.
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -18,5 +19,94 @@ internal static unsafe class Native
         std.bf* result = (std.bf*)Module1.@new(28u);
         SetString(result, text);
         return result;
+    }
+
+    /// <summary>
+    /// A container whose word 0 leads to its aux block, which leads back to the container.
+    /// </summary>
+    internal static T* Container<T>() where T : unmanaged
+    {
+        T* result = (T*)Module1.@new((uint)sizeof(T));
+        std._Aux_cont* aux = (std._Aux_cont*)Module1.@new(4u);
+        Module1.InitAuxCont(aux, (std._Container_base_aux*)result);
+        *(int*)result = (int)aux;
+        return result;
+    }
+
+    internal static std.fj* StringVector(params string[] items)
+    {
+        std.fj* result = Container<std.fj>();
+        Module1.AllocateStorage(result, (uint)items.Length);
+        foreach (string item in items)
+        {
+            SetString((std.bf*)*(int*)((nint)result + 16), item);
+            *(int*)((nint)result + 16) += 28;
+        }
+        return result;
+    }
+
+    internal static std.bh* IntVector(params int[] items)
+    {
+        std.bh* result = Container<std.bh>();
+        Module1.AllocateStorage(result, (uint)items.Length);
+        foreach (int item in items)
+        {
+            *(int*)*(int*)((nint)result + 16) = item;
+            *(int*)((nint)result + 16) += 4;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// A list (std.bq or std.bu) whose head node at +20 is linked to itself.
+    /// </summary>
+    internal static T* List<T>() where T : unmanaged
+    {
+        T* result = Container<T>();
+        nint head = (nint)Module1.@new(36u);
+        *(int*)head = *(int*)(head + 4) = (int)head;
+        *(int*)((nint)result + 20) = (int)head;
+        return result;
+    }
+
+    /// <summary>
+    /// Links a new node in before the head, at the end of the list.
+    /// </summary>
+    internal static std.hf._Node* AddNode(void* list)
+    {
+        nint head = *(int*)((nint)list + 20);
+        nint node = (nint)Module1.@new(36u);
+        nint last = *(int*)(head + 4);
+        *(int*)node = (int)head;
+        *(int*)(node + 4) = (int)last;
+        *(int*)last = *(int*)(head + 4) = (int)node;
+        *(int*)((nint)list + 24) += 1;
+        return (std.hf._Node*)node;
+    }
+
+    internal static std.bq* StringList(params string[] items)
+    {
+        std.bq* result = List<std.bq>();
+        foreach (string item in items)
+        {
+            SetString(Module1.NodeValue(AddNode(result)), item);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// True when the block is no longer live: the stand-in heap refuses to free it again.
+    /// </summary>
+    internal static bool Freed(void* block)
+    {
+        try
+        {
+            Module1.delete(block);
+            return false;
+        }
+        catch (InvalidOperationException)
+        {
+            return true;
+        }
     }
 }

@@ -1,0 +1,118 @@
+using Xunit;
+
+public unsafe class OwnershipTests
+{
+    /// <summary>
+    /// An object with a zero count whose class has the given name and a parent class.
+    /// </summary>
+    static grt.@internal.Object* NewObject(string className, string parentName)
+    {
+        nint parent = (nint)Module1.@new(32u);
+        Native.SetString((std.bf*)parent, parentName);
+        nint klass = (nint)Module1.@new(32u);
+        Native.SetString((std.bf*)klass, className);
+        *(int*)(klass + 28) = (int)parent;
+        nint result = (nint)Module1.@new(8u);
+        *(int*)(result + 4) = (int)klass;
+        return (grt.@internal.Object*)result;
+    }
+
+    /// <summary>
+    /// A count block with one use, the one weak count that the uses hold, and an owned object.
+    /// </summary>
+    static boost.bj* NewSharedPtr(out void* owned, out int* count)
+    {
+        owned = Module1.@new(4u);
+        count = (int*)Module1.@new(12u);
+        count[0] = count[1] = 1;
+        count[2] = (int)owned;
+        boost.bj* result = (boost.bj*)Module1.@new(8u);
+        *(int*)result = (int)owned;
+        *(int*)((nint)result + 4) = (int)count;
+        return result;
+    }
+
+    [Fact]
+    public void ObjectRefsCountTheirObject()
+    {
+        grt.@internal.Object* obj = NewObject("db.Table", "GrtObject");
+        grt.ew* held = (grt.ew*)Module1.@new(4u);
+        *(int*)held = -1;
+        Module1.ConstructObjectRef(held);
+        Assert.Equal(0, *(int*)held);
+        Module1.ConstructObjectRef(held, obj);
+        grt.ev* copy = Module1.CopyRef((grt.ev*)Module1.@new(4u), (grt.ev*)held);
+        grt.ez* other = Module1.CopyRef((grt.ez*)Module1.@new(4u), (grt.ez*)held);
+
+        Assert.Equal(3, *(int*)obj);
+        Assert.True(Module1.GetObject(held) == obj);
+        Assert.Equal("db.Table", Module1.GetString(Module1.GetClassName(held)));
+        Module1.DestroyObjectRef((grt.ew*)copy);
+        Module1.DestroyObjectRef((grt.ew*)other);
+        Assert.Equal(1, *(int*)obj);
+        Module1.DeleteValueRef((grt.ValueRef*)held, 1u);
+        Assert.True(Native.Freed(obj));
+        Assert.True(Native.Freed(held));
+    }
+
+    [Fact]
+    public void InstanceOfFollowsParentClasses()
+    {
+        grt.ew* held = Module1.ConstructObjectRef((grt.ew*)Module1.@new(4u), NewObject("db.Table", "GrtObject"));
+
+        Assert.True(Module1.IsInstanceOf(held, Native.String("db.Table")));
+        Assert.True(Module1.IsInstanceOf(held, Native.String("GrtObject")));
+        Assert.False(Module1.IsInstanceOf(held, Native.String("db.View")));
+    }
+
+    [Fact]
+    public void SharedPointersShareOwnership()
+    {
+        boost.bj* first = NewSharedPtr(out void* owned, out int* count);
+        boost.bj* second = Module1.CopySharedPtr((boost.bj*)Module1.@new(8u), first);
+        boost.detail.shared_count third;
+        boost.detail.weak_count weak;
+        Module1.CopySharedCount(&third, (boost.detail.shared_count*)((nint)first + 4));
+        Module1.CopyWeakCount(&weak, (boost.detail.weak_count*)((nint)first + 4));
+
+        Assert.Equal(3, count[0]);
+        Assert.Equal(2, count[1]);
+        Assert.True(Module1.GetPointer(second) == (Recordset_data_storage*)owned);
+        Assert.True(Module1.GetPointer((boost.bi*)first) == (Recordset*)owned);
+        Assert.True(Module1.GetPointer((boost.bo*)first) == (Sql_editor*)owned);
+        Module1.ReleaseSharedCount(&third);
+        Module1.DeleteSharedPtr(second, 1u);
+        Assert.Equal(1, count[0]);
+        Assert.True(Native.Freed(second));
+        Module1.DeleteSharedPtr((boost.bi*)first, 1u);
+        Assert.True(Native.Freed(owned));
+        Assert.True(Native.Freed(first));
+        Assert.Equal(1, count[1]);
+    }
+
+    [Fact]
+    public void CountsCopyEmptyReleaseLastAndFreeByFlag()
+    {
+        boost.detail.shared_count empty = default, shared;
+        boost.detail.weak_count emptyWeak = default, weak;
+        *(int*)(&shared) = *(int*)(&weak) = 1;
+        Module1.CopySharedCount(&shared, &empty);
+        Module1.CopyWeakCount(&weak, &emptyWeak);
+        Assert.Equal(0, *(int*)(&shared) | *(int*)(&weak));
+
+        boost.bj* pointer = NewSharedPtr(out void* owned, out int* count);
+        Module1.ReleaseSharedCount((boost.detail.shared_count*)((nint)pointer + 4));
+        Assert.True(Native.Freed(owned));
+        Assert.True(Native.Freed(count));
+
+        boost.bj* kept = NewSharedPtr(out _, out _);
+        boost.bi* keptRecordset = (boost.bi*)NewSharedPtr(out _, out _);
+        Module1.DeleteSharedPtr(kept, 0u);
+        Module1.DeleteSharedPtr(keptRecordset, 0u);
+        Assert.False(Native.Freed(kept));
+        Assert.False(Native.Freed(keptRecordset));
+        grt.ValueRef* held = (grt.ValueRef*)Module1.ConstructObjectRef((grt.ew*)Module1.@new(4u), NewObject("a", "b"));
+        Module1.DeleteValueRef(held, 0u);
+        Assert.False(Native.Freed(held));
+    }
+}

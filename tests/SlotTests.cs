@@ -1,0 +1,87 @@
+using Xunit;
+
+public unsafe class SlotTests
+{
+    static int[] received;
+    static int pings;
+
+    static void Handler(int a, int b, int c, int d) => received = new[] { a, b, c, d };
+
+    static void Ping() => pings++;
+
+    static sigc.cp* NewSlot()
+    {
+        sigc.cx functor;
+        functor.function = &Handler;
+        return Module1.ConstructSlot((sigc.cp*)Module1.@new(8u), &functor);
+    }
+
+    static void Call(void* slot, int a, int b, int c, int d)
+    {
+        Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)slot, &a, &b, &c, &d);
+    }
+
+    [Fact]
+    public void SlotsCallTheirHandlers()
+    {
+        sigc.cp* slot = NewSlot();
+        Call(slot, 1, 2, 3, 4);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, received);
+
+        sigc.cx functor;
+        functor.function = &Handler;
+        int a = 5, b = 6, c = 7, d = 8;
+        Module1.CallFunctor((sigc.cz*)(&functor), &a, &b, &c, &d);
+        Assert.Equal(new[] { 5, 6, 7, 8 }, received);
+
+        sigc.dz ping;
+        ping.function = &Ping;
+        sigc.bd* noArgs = Module1.ConstructSlot((sigc.bd*)Module1.@new(8u), &ping);
+        pings = 0;
+        Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)noArgs);
+        Module1.CallFunctor((sigc.eb*)(&ping));
+        sigc.@internal.dc visit;
+        sigc.@internal.dd visitAll;
+        Module1.VisitEach(&visit, (sigc.cz*)(&functor));
+        Module1.VisitEach(&visitAll, (sigc.cz*)(&functor));
+        Module1.VisitEach(&visit, (sigc.eb*)(&ping));
+        Module1.VisitEach(&visitAll, (sigc.eb*)(&ping));
+        Assert.Equal(2, pings);
+        Assert.Equal(new[] { 5, 6, 7, 8 }, received);
+
+
+        void* rep = (void*)*(int*)slot;
+        Module1.DestroySlot(slot);
+        Module1.DestroySlot(noArgs);
+        Assert.Equal(0, *(int*)slot);
+        Assert.True(Native.Freed(rep));
+
+        nint impl = (nint)Module1.@new(4u);
+        *(int*)impl = 2;
+        sigc.ed* signal = (sigc.ed*)Module1.@new(8u);
+        *(int*)((nint)signal + 4) = (int)impl;
+        Module1.DestroySignal(signal);
+        Assert.Equal(1, *(int*)impl);
+        Module1.DestroySignal((sigc.ee*)signal);
+        Assert.True(Native.Freed((void*)impl));
+    }
+
+    [Fact]
+    public void CopiedAndAssignedSlotsOutliveTheOriginal()
+    {
+        sigc.cp* original = NewSlot();
+        sigc.fx* copy = Module1.CopySlot((sigc.fx*)Module1.@new(8u), (sigc.fx*)original);
+        sigc.dz ping;
+        ping.function = &Ping;
+        sigc.bd* assigned = Module1.ConstructSlot((sigc.bd*)Module1.@new(8u), &ping);
+        void* oldRep = (void*)*(int*)assigned;
+        Module1.AssignSlot(assigned, (sigc.bd*)original);
+        Module1.DestroySlot(original);
+
+        Assert.True(Native.Freed(oldRep));
+        Call(copy, 9, 8, 7, 6);
+        Assert.Equal(new[] { 9, 8, 7, 6 }, received);
+        Call(assigned, 4, 3, 2, 1);
+        Assert.Equal(new[] { 4, 3, 2, 1 }, received);
+    }
+}
