@@ -7,7 +7,7 @@ unsafe static partial class Module1
         internal static string CppStringToNativeMultiline(std.bf* str)
         {
           string returnValue = null;
-          // StringSize is a byte count, decoded as UTF-8 from StringData; a size above int range
+          // csk is a byte count, decoded as UTF-8 from csl; a size above int range
           // would overflow the cast.
           returnValue = new string(csl(str), 0, (int)csk(str), System.Text.Encoding.UTF8);
           // Every bare LF becomes CRLF so multiline Windows Forms text boxes break lines; an
