@@ -10,11 +10,11 @@ internal static partial class Module1
 {
     const nuint HeapSize = 64 << 20;
     static readonly object heapLock = new object();
-    static readonly Dictionary<nint, uint> liveBlocks = new Dictionary<nint, uint>();
+    static readonly HashSet<nint> liveBlocks = new HashSet<nint>();
     static nint heapBase;
     static nint heapNext;
 
-    [DllImport("libc", SetLastError = true)]
+    [DllImport("libc")]
     static extern unsafe void* mmap(void* addr, nuint length, int prot, int flags, int fd, nint offset);
 
     internal static unsafe void* @new(uint size)
@@ -37,7 +37,7 @@ internal static partial class Module1
                 throw new OutOfMemoryException("native heap exhausted");
             }
             heapNext = result + (nint)((Math.Max(size, 1u) + 15u) & ~15u);
-            liveBlocks.Add(result, size);
+            liveBlocks.Add(result);
             return (void*)result;
         }
     }
