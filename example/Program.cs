@@ -11,8 +11,8 @@ static unsafe class Program
 
     static void Main()
     {
-        std.bq* list = Native.StringList("alpha", "beta", "größe");
-        std.bq.br it, end;
+        std.list_string* list = Native.StringList("alpha", "beta", "größe");
+        std.list_string.const_iterator it, end;
         Module1.ListBegin(list, &it);
         Module1.ListEnd(list, &end);
         for (; Module1.IteratorsDiffer(&it, &end); Module1.Increment(&it))
@@ -20,7 +20,7 @@ static unsafe class Program
             Console.WriteLine("string: " + Module1.GetString(Module1.Dereference(&it)));
         }
 
-        std.bh* vector = Native.IntVector(10, 20, 30);
+        std.vector_int* vector = Native.IntVector(10, 20, 30);
         Console.WriteLine("ints: " + string.Join(", ", Module1.IntVectorToList(vector)));
 
         sigc.cx functor;

@@ -4,7 +4,7 @@ using System.Text;
 
 unsafe static partial class Module1
 {
-        internal static string CppStringToNativeMultiline(std.bf* str)
+        internal static string CppStringToNativeMultiline(std.basic_string* str)
         {
           string returnValue = null;
           // csk is a byte count, decoded as UTF-8 from csl; a size above int range
@@ -15,35 +15,35 @@ unsafe static partial class Module1
           return returnValue.Replace("\n", "\r\n");
         }
 
-        internal static string CppStringToNative(std.bf* str)
+        internal static string CppStringToNative(std.basic_string* str)
         {
           // Line endings are left as stored, for single-line use.
           string returnValue = new string(csl(str), 0, (int)csk(str), System.Text.Encoding.UTF8);
           return returnValue;
         }
 
-        internal static string CppTextToNative(std.bf* str)
+        internal static string CppTextToNative(std.basic_string* str)
         {
           string returnValue = null;
           returnValue = new string(csl(str), 0, (int)csk(str), System.Text.Encoding.UTF8);
           return returnValue.Replace("\n", "\r\n");
         }
 
-        internal static List<int> IntVectorToList(std.bh* input)
+        internal static List<int> IntVectorToList(std.vector_int* input)
         {
           List<int> result = ConvertIntVector(input);
           return result;
         }
 
         /// <summary>
-        /// Walks the vector from begin to end with std.bb iterators: each iterator's element
+        /// Walks the vector from begin to end with std.vector_int_const_iterator iterators: each iterator's element
         /// pointer sits at +4 and steps by one 4-byte int.
         /// </summary>
-        internal static List<int> ConvertIntVector(std.bh* input)
+        internal static List<int> ConvertIntVector(std.vector_int* input)
         {
           List<int> result = new List<int>();
-          std.bb it;
-          std.bb end;
+          std.vector_int_const_iterator it;
+          std.vector_int_const_iterator end;
           VectorBegin(input, &it);
           VectorEnd(input, &end);
           while (IteratorsDiffer(&it, &end))

@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyKeyInfo(mdc.KeyInfo* e)
     {
-        csg((std.bf*)((nint)e + 4));
+        csg((std.basic_string*)((nint)e + 4));
     }
 
     internal static unsafe void DestroySlot(sigc.cq* e)
@@ -20,7 +20,7 @@ internal partial class Module1
 
     internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e)
     {
-        cse((std.bf*)((nint)e + 4));
+        cse((std.basic_string*)((nint)e + 4));
         return e;
     }
 
@@ -31,7 +31,7 @@ internal partial class Module1
     internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e, mdc.KeyInfo* f)
     {
         *(int*)e = *(int*)f;
-        cse((std.bf*)((nint)e + 4), (std.bf*)((nint)f + 4));
+        cse((std.basic_string*)((nint)e + 4), (std.basic_string*)((nint)f + 4));
         return e;
     }
 
@@ -195,7 +195,7 @@ internal partial class Module1
         DestroySignal((sigc.cv*)e);
     }
 
-    internal static unsafe string GetString(std.bf* str)
+    internal static unsafe string GetString(std.basic_string* str)
     {
         string tmp=null;
     
@@ -291,7 +291,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* What(std.logic_error* e)
     {
-        sbyte* result = csl((std.bf*)((nint)e+12));
+        sbyte* result = csl((std.basic_string*)((nint)e+12));
         return result;
     }
 
@@ -336,7 +336,7 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe string ConvertString(std.bf* str123)
+    internal static unsafe string ConvertString(std.basic_string* str123)
     {
         string tmp=null;
     
@@ -370,7 +370,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe string ToManaged(std.bf* input)
+    internal static unsafe string ToManaged(std.basic_string* input)
     {
         string result = ConvertString(input);
         return result;
@@ -498,21 +498,21 @@ internal partial class Module1
         cry((sigc.slot_base*)e);
     }
 
-    internal static unsafe std.bp* VectorBegin(std.fj* e, std.bp* f)
+    internal static unsafe std.vector_string_const_iterator* VectorBegin(std.vector_string* e, std.vector_string_const_iterator* f)
     {
-        ConstructIterator(f, (std.bf*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
-        std.bp* result = f;
+        ConstructIterator(f, (std.basic_string*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
+        std.vector_string_const_iterator* result = f;
         return result;
     }
 
-    internal static unsafe std.bp* VectorEnd(std.fj* e, std.bp* f)
+    internal static unsafe std.vector_string_const_iterator* VectorEnd(std.vector_string* e, std.vector_string_const_iterator* f)
     {
-        ConstructIterator(f, (std.bf*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
-        std.bp* result = f;
+        ConstructIterator(f, (std.basic_string*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
+        std.vector_string_const_iterator* result = f;
         return result;
     }
 
-    internal static unsafe uint VectorSize(std.fj* e)
+    internal static unsafe uint VectorSize(std.vector_string* e)
     {
         // The element size in this vector is 28 bytes. +12 is the first element and +16 is one
         // past the last one in use, so a span of 84 bytes gives a size of 3.
@@ -520,19 +520,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bq.br* ListBegin(std.bq* e, std.bq.br* f)
+    internal static unsafe std.list_string.const_iterator* ListBegin(std.list_string* e, std.list_string.const_iterator* f)
     {
         // +20 holds the head sentinel node. Begin is the node after the head, and end is the head
         // itself, so an empty list has begin == end.
         ConstructIterator(f, *NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
-        std.bq.br* result = f;
+        std.list_string.const_iterator* result = f;
         return result;
     }
 
-    internal static unsafe std.bq.br* ListEnd(std.bq* e, std.bq.br* f)
+    internal static unsafe std.list_string.const_iterator* ListEnd(std.list_string* e, std.list_string.const_iterator* f)
     {
         ConstructIterator(f, (std.hf._Node*)*(int*)((nint)e + 20), e);
-        std.bq.br* result = f;
+        std.list_string.const_iterator* result = f;
         return result;
     }
 
@@ -548,13 +548,13 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe std.bf* GetClassName(grt.ew* e)
+    internal static unsafe std.basic_string* GetClassName(grt.ew* e)
     {
-        std.bf* result = cvg(GetObject(e));
+        std.basic_string* result = cvg(GetObject(e));
         return result;
     }
 
-    internal static unsafe bool IsInstanceOf(grt.ew* e, std.bf* klass)
+    internal static unsafe bool IsInstanceOf(grt.ew* e, std.basic_string* klass)
     {
         bool result = cvi(GetObject(e), klass);
         return result;
@@ -573,28 +573,28 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bt* VectorBegin(std.bh* e, std.bt* f)
+    internal static unsafe std.vector_int_iterator* VectorBegin(std.vector_int* e, std.vector_int_iterator* f)
     {
         ConstructIterator(f, (int*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
-        std.bt* result = f;
+        std.vector_int_iterator* result = f;
         return result;
     }
 
-    internal static unsafe std.bb* VectorBegin(std.bh* e, std.bb* f)
+    internal static unsafe std.vector_int_const_iterator* VectorBegin(std.vector_int* e, std.vector_int_const_iterator* f)
     {
         ConstructIterator(f, (int*)*(int*)((nint)e + 12), (std._Container_base_aux*)e);
-        std.bb* result = f;
+        std.vector_int_const_iterator* result = f;
         return result;
     }
 
-    internal static unsafe std.bb* VectorEnd(std.bh* e, std.bb* f)
+    internal static unsafe std.vector_int_const_iterator* VectorEnd(std.vector_int* e, std.vector_int_const_iterator* f)
     {
         ConstructIterator(f, (int*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
-        std.bb* result = f;
+        std.vector_int_const_iterator* result = f;
         return result;
     }
 
-    internal static unsafe uint VectorSize(std.bh* e)
+    internal static unsafe uint VectorSize(std.vector_int* e)
     {
         // The elements are 4-byte ints, so the shift by 2 divides the byte span by 4. For example,
         // 12 bytes gives 3.
@@ -602,7 +602,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool IteratorsDiffer(std.bb* e, std.bb* _Right)
+    internal static unsafe bool IteratorsDiffer(std.vector_int_const_iterator* e, std.vector_int_const_iterator* _Right)
     {
         int isnull;
         if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
@@ -610,7 +610,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bf* Dereference(std.bq.br* e)
+    internal static unsafe std.basic_string* Dereference(std.list_string.const_iterator* e)
     {
         if (!HasContainer((std._Iterator_base_aux*)e))
         {
@@ -622,11 +622,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        std.bf* result = NodeValue((std.hf._Node*)*(int*)((nint)e + 4));
+        std.basic_string* result = NodeValue((std.hf._Node*)*(int*)((nint)e + 4));
         return result;
     }
 
-    internal static unsafe bool IteratorsDiffer(std.bq.br* e, std.bq.br* _Right)
+    internal static unsafe bool IteratorsDiffer(std.list_string.const_iterator* e, std.list_string.const_iterator* _Right)
     {
         int isnull;
         if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
@@ -634,7 +634,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bf* Dereference(std.bp* e)
+    internal static unsafe std.basic_string* Dereference(std.vector_string_const_iterator* e)
     {
         if (!HasContainer((std._Iterator_base_aux*)e))
         {
@@ -646,11 +646,11 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        std.bf* result = (std.bf*)*(int*)((nint)e + 4);
+        std.basic_string* result = (std.basic_string*)*(int*)((nint)e + 4);
         return result;
     }
 
-    internal static unsafe bool IteratorsDiffer(std.bp* e, std.bp* _Right)
+    internal static unsafe bool IteratorsDiffer(std.vector_string_const_iterator* e, std.vector_string_const_iterator* _Right)
     {
         int isnull;
         if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
@@ -743,12 +743,12 @@ internal partial class Module1
     /// <summary>
     /// The allocator holds no state, so construction and copying only return e.
     /// </summary>
-    internal static unsafe std.ge* ConstructAllocator(std.ge* e)
+    internal static unsafe std.allocator_string* ConstructAllocator(std.allocator_string* e)
     {
         return e;
     }
 
-    internal static unsafe std.ge* ConstructAllocator(std.ge* e, std.ge* f)
+    internal static unsafe std.allocator_string* ConstructAllocator(std.allocator_string* e, std.allocator_string* f)
     {
         return e;
     }
@@ -756,20 +756,20 @@ internal partial class Module1
     /// <summary>
     /// The count is ignored. The whole block is freed by its pointer.
     /// </summary>
-    internal static unsafe void Deallocate(std.ge* e, std.bf* _Ptr, uint count)
+    internal static unsafe void Deallocate(std.allocator_string* e, std.basic_string* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.bf* Allocate(std.ge* e, uint _Count)
+    internal static unsafe std.basic_string* Allocate(std.allocator_string* e, uint _Count)
     {
-        std.bf* result = avz(_Count, 0);
+        std.basic_string* result = avz(_Count, 0);
         return result;
     }
 
-    internal static unsafe uint MaxSize(std.fj* e)
+    internal static unsafe uint MaxSize(std.vector_string* e)
     {
-        uint result = asz((std.ge*)((nint)e + 8));
+        uint result = asz((std.allocator_string*)((nint)e + 8));
         return result;
     }
 
@@ -778,7 +778,7 @@ internal partial class Module1
     /// of 0 allocates nothing and returns false. +12 and +16 both point at the new block, and +20
     /// points capacity*28 bytes past it: a capacity of 3 puts +20 at begin+84.
     /// </summary>
-    internal static unsafe bool AllocateStorage(std.fj* e, uint _Capacity)
+    internal static unsafe bool AllocateStorage(std.vector_string* e, uint _Capacity)
     {
         *(int*)((nint)e + 12) = 0;
         *(int*)((nint)e + 16) = 0;
@@ -796,7 +796,7 @@ internal partial class Module1
             }
             else
             {
-                *(int*)((nint)e + 12) = (int)Allocate((std.ge*)((nint)e + 8), _Capacity);
+                *(int*)((nint)e + 12) = (int)Allocate((std.allocator_string*)((nint)e + 8), _Capacity);
                 *(int*)((nint)e + 16) = *(int*)((nint)e + 12);
                 *(int*)((nint)e + 20) = *(int*)((nint)e + 12) + (int)_Capacity * 28;
             }
@@ -805,9 +805,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyRange(std.fj* e, std.bf* _First, std.bf* _Last)
+    internal static unsafe void DestroyRange(std.vector_string* e, std.basic_string* _First, std.basic_string* _Last)
     {
-        awa(_First, _Last, (std.ge*)((nint)e + 8));
+        awa(_First, _Last, (std.allocator_string*)((nint)e + 8));
     }
 
     /// <summary>
@@ -815,12 +815,12 @@ internal partial class Module1
     /// capacity, (+20 - +12)/28. Zeroing all three pointers afterwards makes a second call do
     /// nothing.
     /// </summary>
-    internal static unsafe void Tidy(std.fj* e)
+    internal static unsafe void Tidy(std.vector_string* e)
     {
         if (*(int*)((nint)e + 12) != 0)
         {
-            DestroyRange(e, (std.bf*)*(int*)((nint)e + 12), (std.bf*)*(int*)((nint)e + 16));
-            Deallocate((std.ge*)((nint)e + 8), (std.bf*)*(int*)((nint)e + 12), (uint)((*(int*)((nint)e + 20) - *(int*)((nint)e + 12)) / 28));
+            DestroyRange(e, (std.basic_string*)*(int*)((nint)e + 12), (std.basic_string*)*(int*)((nint)e + 16));
+            Deallocate((std.allocator_string*)((nint)e + 8), (std.basic_string*)*(int*)((nint)e + 12), (uint)((*(int*)((nint)e + 20) - *(int*)((nint)e + 12)) / 28));
         }
         *(int*)((nint)e + 12) = 0;
         *(int*)((nint)e + 16) = 0;
@@ -836,24 +836,24 @@ internal partial class Module1
         return (std.hf._Node**)_Pnode;
     }
 
-    internal static unsafe std.bf* NodeValue(std.hf._Node* _Pnode)
+    internal static unsafe std.basic_string* NodeValue(std.hf._Node* _Pnode)
     {
         // A node's value starts 8 bytes in, after the two link words.
-        std.bf* result = (std.bf*)((nint)_Pnode + 8);
+        std.basic_string* result = (std.basic_string*)((nint)_Pnode + 8);
         return result;
     }
 
-    internal static unsafe std.bq.bs* ListBegin(std.bq* e, std.bq.bs* f)
+    internal static unsafe std.list_string.iterator* ListBegin(std.list_string* e, std.list_string.iterator* f)
     {
         att(f, *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
-        std.bq.bs* result = f;
+        std.list_string.iterator* result = f;
         return result;
     }
 
-    internal static unsafe std.bq.bs* ListEnd(std.bq* e, std.bq.bs* f)
+    internal static unsafe std.list_string.iterator* ListEnd(std.list_string* e, std.list_string.iterator* f)
     {
         att(f, *(int*)((nint)e + 20), e);
-        std.bq.bs* result = f;
+        std.list_string.iterator* result = f;
         return result;
     }
 
@@ -861,12 +861,12 @@ internal partial class Module1
     /// atf releases the head with a count of 1 only after both ati calls that read through it. The
     /// head pointer is then zeroed so the list no longer refers to freed memory.
     /// </summary>
-    internal static unsafe void TidyList(std.bq* e)
+    internal static unsafe void TidyList(std.list_string* e)
     {
         atc(e);
-        ati((std.hv*)((nint)e + 12), NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)));
-        ati((std.hv*)((nint)e + 12), atb(*(int*)((nint)e + 20)));
-        atf((std.hu*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
+        ati((std.allocator_string_node_pointer*)((nint)e + 12), NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)));
+        ati((std.allocator_string_node_pointer*)((nint)e + 12), atb(*(int*)((nint)e + 20)));
+        atf((std.allocator_string_node*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
         *(int*)((nint)e + 20) = 0;
     }
 
@@ -885,17 +885,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.gs* ConstructAllocator(std.gs* e, std.gs* f)
+    internal static unsafe std.allocator_int* ConstructAllocator(std.allocator_int* e, std.allocator_int* f)
     {
         return e;
     }
 
-    internal static unsafe void Deallocate(std.gs* e, int* _Ptr, uint count)
+    internal static unsafe void Deallocate(std.allocator_int* e, int* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe int* Allocate(std.gs* e, uint _Count)
+    internal static unsafe int* Allocate(std.allocator_int* e, uint _Count)
     {
         int* result = awb(_Count, 0);
         return result;
@@ -910,7 +910,7 @@ internal partial class Module1
     /// A null begin pointer means no storage, so capacity is 0. Otherwise it is the reserved span,
     /// not the used span, divided by 4.
     /// </summary>
-    internal static unsafe uint VectorCapacity(std.bh* e)
+    internal static unsafe uint VectorCapacity(std.vector_int* e)
     {
         int capacity;
         if (*(int*)((nint)e + 12) == 0)
@@ -925,16 +925,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bt* VectorEnd(std.bh* e, std.bt* f)
+    internal static unsafe std.vector_int_iterator* VectorEnd(std.vector_int* e, std.vector_int_iterator* f)
     {
         ConstructIterator(f, (int*)*(int*)((nint)e + 16), (std._Container_base_aux*)e);
-        std.bt* result = f;
+        std.vector_int_iterator* result = f;
         return result;
     }
 
-    internal static unsafe uint MaxSize(std.bh* e)
+    internal static unsafe uint MaxSize(std.vector_int* e)
     {
-        uint result = atj((std.gs*)((nint)e + 8));
+        uint result = atj((std.allocator_int*)((nint)e + 8));
         return result;
     }
 
@@ -942,7 +942,7 @@ internal partial class Module1
     /// Same scheme as the 28-byte vector with 4-byte elements. A capacity of 5 puts +20 at begin+20
     /// while +16 stays at begin, so size is 0 and capacity is 5.
     /// </summary>
-    internal static unsafe bool AllocateStorage(std.bh* e, uint _Capacity)
+    internal static unsafe bool AllocateStorage(std.vector_int* e, uint _Capacity)
     {
         *(int*)((nint)e + 12) = 0;
         *(int*)((nint)e + 16) = 0;
@@ -960,7 +960,7 @@ internal partial class Module1
             }
             else
             {
-                *(int*)((nint)e + 12) = (int)Allocate((std.gs*)((nint)e + 8), _Capacity);
+                *(int*)((nint)e + 12) = (int)Allocate((std.allocator_int*)((nint)e + 8), _Capacity);
                 *(int*)((nint)e + 16) = *(int*)((nint)e + 12);
                 *(int*)((nint)e + 20) = *(int*)((nint)e + 12) + (int)_Capacity * 4;
             }
@@ -969,30 +969,30 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyRange(std.bh* e, int* _First, int* _Last)
+    internal static unsafe void DestroyRange(std.vector_int* e, int* _First, int* _Last)
     {
-        awc(_First, _Last, (std.gs*)((nint)e + 8));
+        awc(_First, _Last, (std.allocator_int*)((nint)e + 8));
     }
 
     /// <summary>
     /// Same order as the 28-byte Tidy: destroy the used range, free the whole capacity, then zero
     /// the pointers so a repeated call does nothing.
     /// </summary>
-    internal static unsafe void Tidy(std.bh* e)
+    internal static unsafe void Tidy(std.vector_int* e)
     {
         if (*(int*)((nint)e + 12) != 0)
         {
             DestroyRange(e, (int*)*(int*)((nint)e + 12), (int*)*(int*)((nint)e + 16));
-            Deallocate((std.gs*)((nint)e + 8), (int*)*(int*)((nint)e + 12), (uint)(*(int*)((nint)e + 20) - *(int*)((nint)e + 12) >> 2));
+            Deallocate((std.allocator_int*)((nint)e + 8), (int*)*(int*)((nint)e + 12), (uint)(*(int*)((nint)e + 20) - *(int*)((nint)e + 12) >> 2));
         }
         *(int*)((nint)e + 12) = 0;
         *(int*)((nint)e + 16) = 0;
         *(int*)((nint)e + 20) = 0;
     }
 
-    internal static unsafe std.bt* ConstructIterator(std.bt* e, int* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.vector_int_iterator* ConstructIterator(std.vector_int_iterator* e, int* _Ptr, std._Container_base_aux* _Pvector)
     {
-        ConstructIterator((std.bb*)e, _Ptr, _Pvector);
+        ConstructIterator((std.vector_int_const_iterator*)e, _Ptr, _Pvector);
         return e;
     }
 
@@ -1001,7 +1001,7 @@ internal partial class Module1
     /// iterator is allowed. The comparisons are unsigned. A null vector or an out-of-range pointer
     /// goes to _invalid_parameter_noinfo before the container is adopted.
     /// </summary>
-    internal static unsafe std.bb* ConstructIterator(std.bb* e, int* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.vector_int_const_iterator* ConstructIterator(std.vector_int_const_iterator* e, int* _Ptr, std._Container_base_aux* _Pvector)
     {
         ConstructIteratorBase((std.hl*)e);
         if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
@@ -1017,7 +1017,7 @@ internal partial class Module1
     /// Both iterators must belong to the same container, compared by their first word. Only the
     /// left one is checked for having a container.
     /// </summary>
-    internal static unsafe bool IteratorsEqual(std.bb* e, std.bb* _Right)
+    internal static unsafe bool IteratorsEqual(std.vector_int_const_iterator* e, std.vector_int_const_iterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
         {
@@ -1072,7 +1072,7 @@ internal partial class Module1
     /// The node is stored before the null-list check. A null list is reported but the node word is
     /// already written.
     /// </summary>
-    internal static unsafe std.bq.br* ConstructIterator(std.bq.br* e, std.hf._Node* _Pnode, std.bq* _Plist)
+    internal static unsafe std.list_string.const_iterator* ConstructIterator(std.list_string.const_iterator* e, std.hf._Node* _Pnode, std.list_string* _Plist)
     {
         ConstructIteratorBase((std.hm*)e);
         *(int*)((nint)e + 4) = (int)_Pnode;
@@ -1088,7 +1088,7 @@ internal partial class Module1
     /// Increment follows the next link at offset 0 of the node. It refuses to move past the head,
     /// which is the end position.
     /// </summary>
-    internal static unsafe std.bq.br* Increment(std.bq.br* e)
+    internal static unsafe std.list_string.const_iterator* Increment(std.list_string.const_iterator* e)
     {
         if (!HasContainer((std._Iterator_base_aux*)e))
         {
@@ -1099,11 +1099,11 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)e + 4) = *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 4));
-        std.bq.br* result = e;
+        std.list_string.const_iterator* result = e;
         return result;
     }
 
-    internal static unsafe bool IteratorsEqual(std.bq.br* e, std.bq.br* _Right)
+    internal static unsafe bool IteratorsEqual(std.list_string.const_iterator* e, std.list_string.const_iterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
         {
@@ -1119,7 +1119,7 @@ internal partial class Module1
     /// Same range rule as the int iterator: begin &lt;= _Ptr &lt;= last, where last is the
     /// one-past-end position at +16.
     /// </summary>
-    internal static unsafe std.bp* ConstructIterator(std.bp* e, std.bf* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.vector_string_const_iterator* ConstructIterator(std.vector_string_const_iterator* e, std.basic_string* _Ptr, std._Container_base_aux* _Pvector)
     {
         ConstructIteratorBase((std.hn*)e);
         if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
@@ -1135,7 +1135,7 @@ internal partial class Module1
     /// Moves by one 28-byte element. An iterator already at the end position is rejected before it
     /// moves.
     /// </summary>
-    internal static unsafe std.bp* Increment(std.bp* e)
+    internal static unsafe std.vector_string_const_iterator* Increment(std.vector_string_const_iterator* e)
     {
         if (!HasContainer((std._Iterator_base_aux*)e))
         {
@@ -1146,11 +1146,11 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)e + 4) = *(int*)((nint)e + 4) + 28;
-        std.bp* result = e;
+        std.vector_string_const_iterator* result = e;
         return result;
     }
 
-    internal static unsafe bool IteratorsEqual(std.bp* e, std.bp* _Right)
+    internal static unsafe bool IteratorsEqual(std.vector_string_const_iterator* e, std.vector_string_const_iterator* _Right)
     {
         if (!HasContainer((std._Iterator_base_aux*)e) || !IsCompatible((std._Iterator_base_aux*)e, (std._Iterator_base_aux*)_Right))
         {

@@ -9,7 +9,7 @@ namespace std
     /// <summary>
     /// A native string, 28 bytes; stubs/Std.cs says how its bytes are laid out.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct bf { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct basic_string { }
 
     /// <summary>
     /// The message string sits at +12.
@@ -17,21 +17,21 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct logic_error { }
 
     /// <summary>
-    /// Vectors of strings (fj) and of ints (bh): +0 aux pointer, +8 allocator, +12 first, +16 last,
-    /// +20 end.
+    /// Vectors of strings and of ints: +0 aux pointer, +8 allocator, +12 first, +16 last, +20 end.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fj { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct bh { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_string { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vector_int { }
 
     /// <summary>
-    /// Lists of strings (bq) and of ints (bu): +0 aux pointer, +20 head node, +24 size. Their
-    /// iterators, like every iterator here, hold the aux pointer at +0 and the node at +4.
+    /// Lists, of strings and of an element type that Module1 doesn't show (bu): +0 aux pointer, +20
+    /// head node, +24 size. Their iterators, like every iterator here, hold the aux pointer at +0 and
+    /// the node at +4.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct bq
+    internal struct list_string
     {
-        [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct br { }
-        [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bs { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct const_iterator { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator { }
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 28)]
@@ -52,9 +52,9 @@ namespace std
     /// <summary>
     /// Vector iterators: +0 aux pointer, +4 element.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bb { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_string_const_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_int_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vector_int_const_iterator { }
 
     /// <summary>
     /// A container's aux block holds the container's address; iterators hold the aux pointer.
@@ -64,9 +64,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Iterator_base_aux { }
 
     // Allocators, container bases and iterator bases hold nothing of their own.
-    internal struct ge { }
+    internal struct allocator_string { }
     internal struct go { }
-    internal struct gs { }
+    internal struct allocator_int { }
     internal struct gw { }
     internal struct gm { }
     internal struct gn { }
@@ -84,8 +84,8 @@ namespace std
     internal struct hp { }
     internal struct hq { }
     internal struct hr { }
-    internal struct hu { }
-    internal struct hv { }
+    internal struct allocator_string_node { }
+    internal struct allocator_string_node_pointer { }
     internal struct hw { }
     internal struct hx { }
 }

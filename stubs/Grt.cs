@@ -34,18 +34,18 @@ internal static partial class Module1
         *(int*)e = 0;
     }
 
-    internal static unsafe std.bf* cvg(grt.@internal.Object* e)
+    internal static unsafe std.basic_string* cvg(grt.@internal.Object* e)
     {
-        std.bf* result = (std.bf*)*(int*)((nint)e + 4);
+        std.basic_string* result = (std.basic_string*)*(int*)((nint)e + 4);
         return result;
     }
 
-    internal static unsafe bool cvi(grt.@internal.Object* e, std.bf* name)
+    internal static unsafe bool cvi(grt.@internal.Object* e, std.basic_string* name)
     {
         ReadOnlySpan<byte> wanted = new ReadOnlySpan<byte>(csl(name), (int)csk(name));
         for (int klass = *(int*)((nint)e + 4); klass != 0; klass = *(int*)((nint)klass + 28))
         {
-            if (wanted.SequenceEqual(new ReadOnlySpan<byte>(csl((std.bf*)klass), (int)csk((std.bf*)klass))))
+            if (wanted.SequenceEqual(new ReadOnlySpan<byte>(csl((std.basic_string*)klass), (int)csk((std.basic_string*)klass))))
             {
                 return true;
             }

@@ -1,5 +1,5 @@
 // Stand-in for the C runtime and the C++ standard library that Module1 calls.
-// A native string (std.bf, 28 bytes) is laid out here as: +0 a pointer to its own heap block of
+// A native string (std.basic_string, 28 bytes) is laid out here as: +0 a pointer to its own heap block of
 // bytes with a NUL after them (allocated also for an empty string), +4 the byte count; the other
 // 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's address;
 // list nodes are +0 next, +4 prev, +8 value. The checked-iterator failures and the length errors
@@ -13,14 +13,14 @@ internal static partial class Module1
         throw new ArgumentException("invalid parameter");
     }
 
-    internal static unsafe std.bf* cse(std.bf* e)
+    internal static unsafe std.basic_string* cse(std.basic_string* e)
     {
         *(int*)e = (int)@new(1u);
         *(int*)((nint)e + 4) = 0;
         return e;
     }
 
-    internal static unsafe std.bf* cse(std.bf* e, std.bf* right)
+    internal static unsafe std.basic_string* cse(std.basic_string* e, std.basic_string* right)
     {
         uint count = csk(right);
         byte* bytes = (byte*)@new(count + 1u);
@@ -30,28 +30,28 @@ internal static partial class Module1
         return e;
     }
 
-    internal static unsafe void csg(std.bf* e)
+    internal static unsafe void csg(std.basic_string* e)
     {
         delete((void*)*(int*)e);
         *(int*)e = 0;
         *(int*)((nint)e + 4) = 0;
     }
 
-    internal static unsafe sbyte* csl(std.bf* e)
+    internal static unsafe sbyte* csl(std.basic_string* e)
     {
         sbyte* result = (sbyte*)*(int*)e;
         return result;
     }
 
-    internal static unsafe uint csk(std.bf* e)
+    internal static unsafe uint csk(std.basic_string* e)
     {
         uint result = *(uint*)((nint)e + 4);
         return result;
     }
 
-    internal static unsafe std.bf* avz(uint count, int hint)
+    internal static unsafe std.basic_string* avz(uint count, int hint)
     {
-        std.bf* result = (std.bf*)@new(count * 28u);
+        std.basic_string* result = (std.basic_string*)@new(count * 28u);
         return result;
     }
 
@@ -61,12 +61,12 @@ internal static partial class Module1
         return result;
     }
 
-    internal static unsafe uint asz(std.ge* e)
+    internal static unsafe uint asz(std.allocator_string* e)
     {
         return uint.MaxValue / 28u;
     }
 
-    internal static unsafe uint atj(std.gs* e)
+    internal static unsafe uint atj(std.allocator_int* e)
     {
         return uint.MaxValue / 4u;
     }
@@ -81,15 +81,15 @@ internal static partial class Module1
         throw new ArgumentOutOfRangeException("_Capacity", "vector<T> too long");
     }
 
-    internal static unsafe void awa(std.bf* first, std.bf* last, std.ge* al)
+    internal static unsafe void awa(std.basic_string* first, std.basic_string* last, std.allocator_string* al)
     {
-        for (; first != last; first = (std.bf*)((nint)first + 28))
+        for (; first != last; first = (std.basic_string*)((nint)first + 28))
         {
             csg(first);
         }
     }
 
-    internal static unsafe void awc(int* first, int* last, std.gs* al)
+    internal static unsafe void awc(int* first, int* last, std.allocator_int* al)
     {
     }
 
@@ -136,15 +136,15 @@ internal static partial class Module1
         delete((void*)*(int*)e);
     }
 
-    internal static unsafe void att(std.bq.bs* e, int node, std.bq* list)
+    internal static unsafe void att(std.list_string.iterator* e, int node, std.list_string* list)
     {
-        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, list);
+        ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, list);
     }
 
     /// <summary>
     /// Destroys the string in every node after the head, then frees the nodes as atn does.
     /// </summary>
-    internal static unsafe void atc(std.bq* e)
+    internal static unsafe void atc(std.list_string* e)
     {
         int head = *(int*)((nint)e + 20);
         for (int node = *(int*)head; node != head; node = *(int*)node)
@@ -154,7 +154,7 @@ internal static partial class Module1
         atn((std.bu*)e);
     }
 
-    internal static unsafe void ati(std.hv* al, std.hf._Node** link)
+    internal static unsafe void ati(std.allocator_string_node_pointer* al, std.hf._Node** link)
     {
     }
 
@@ -164,7 +164,7 @@ internal static partial class Module1
         return result;
     }
 
-    internal static unsafe void atf(std.hu* al, int node, uint count)
+    internal static unsafe void atf(std.allocator_string_node* al, int node, uint count)
     {
         delete((void*)node);
     }
@@ -210,11 +210,11 @@ internal static partial class Module1
 
     internal static unsafe void atv(std.bu.bw* e, int node, std.bu* list)
     {
-        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, (std.bq*)list);
+        ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, (std.list_string*)list);
     }
 
     internal static unsafe void atw(std.bu.bv* e, int node, std.bu* list)
     {
-        ConstructIterator((std.bq.br*)e, (std.hf._Node*)node, (std.bq*)list);
+        ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, (std.list_string*)list);
     }
 }

@@ -13,8 +13,8 @@ public unsafe class ContainerTests
     [Fact]
     public void StringVectorIsWalkedAndFreed()
     {
-        std.fj* vector = Native.StringVector("alpha", "größe", "gamma");
-        std.bp it, first, end;
+        std.vector_string* vector = Native.StringVector("alpha", "größe", "gamma");
+        std.vector_string_const_iterator it, first, end;
         Module1.VectorBegin(vector, &it);
         Module1.VectorBegin(vector, &first);
         Module1.VectorEnd(vector, &end);
@@ -33,14 +33,14 @@ public unsafe class ContainerTests
     [Fact]
     public void IntVectorKeepsSizeCapacityAndIterators()
     {
-        std.bh* vector = Native.Container<std.bh>();
+        std.vector_int* vector = Native.Container<std.vector_int>();
         Assert.True(Module1.AllocateStorage(vector, 5u));
         int* first = (int*)*(int*)((nint)vector + 12);
         *(int*)((nint)vector + 16) = (int)(first + 3);
-        std.bt begin, end;
+        std.vector_int_iterator begin, end;
         Module1.VectorBegin(vector, &begin);
         Module1.VectorEnd(vector, &end);
-        std.bb b, e, last;
+        std.vector_int_const_iterator b, e, last;
         Module1.VectorBegin(vector, &b);
         Module1.VectorEnd(vector, &e);
         Module1.ConstructIterator(&last, first + 3, (std._Container_base_aux*)vector);
@@ -60,8 +60,8 @@ public unsafe class ContainerTests
     [Fact]
     public void ListsAreWalkedAndTidied()
     {
-        std.bq* list = Native.StringList("first", "zweite ü");
-        std.bq.br it, end;
+        std.list_string* list = Native.StringList("first", "zweite ü");
+        std.list_string.const_iterator it, end;
         Module1.ListBegin(list, &it);
         Module1.ListEnd(list, &end);
         List<string> read = new List<string>();
@@ -71,7 +71,7 @@ public unsafe class ContainerTests
         }
         int head = *(int*)((nint)list + 20);
         int firstNode = *(int*)head;
-        std.bq.bs constBegin, constEnd;
+        std.list_string.iterator constBegin, constEnd;
         Module1.ListBegin(list, &constBegin);
         Module1.ListEnd(list, &constEnd);
 
@@ -103,9 +103,9 @@ public unsafe class ContainerTests
     [Fact]
     public void ContainersAdoptIteratorsAndFreeTheirAuxBlocks()
     {
-        std.fj* vector = Native.Container<std.fj>();
+        std.vector_string* vector = Native.Container<std.vector_string>();
         std._Container_base_aux* container = (std._Container_base_aux*)vector;
-        std.bp a, b;
+        std.vector_string_const_iterator a, b;
         *(int*)(&a) = *(int*)(&b) = 1;
         Module1.InitIteratorBase((std._Iterator_base_aux*)(&a));
         Module1.ConstructIteratorBase((std.hn*)(&b));
@@ -120,12 +120,12 @@ public unsafe class ContainerTests
         Assert.False(Module1.IsCompatible((std._Iterator_base_aux*)(&a), (std._Iterator_base_aux*)(&b)));
         Module1.AdoptContainer((std._Iterator_base_aux*)(&b), container);
         Assert.True(Module1.IsCompatible((std._Iterator_base_aux*)(&a), (std._Iterator_base_aux*)(&b)));
-        Assert.True(Module1.ConstructAllocator((std.ge*)vector) == (std.ge*)vector);
-        Assert.True(Module1.ConstructAllocator((std.gs*)vector, (std.gs*)vector) == (std.gs*)vector);
+        Assert.True(Module1.ConstructAllocator((std.allocator_string*)vector) == (std.allocator_string*)vector);
+        Assert.True(Module1.ConstructAllocator((std.allocator_int*)vector, (std.allocator_int*)vector) == (std.allocator_int*)vector);
 
         void FreesAux(Action<nint> destroy)
         {
-            nint c = (nint)Native.Container<std.fj>();
+            nint c = (nint)Native.Container<std.vector_string>();
             void* aux = (void*)*(int*)c;
             destroy(c);
             Assert.True(Native.Freed(aux));
@@ -143,25 +143,25 @@ public unsafe class ContainerTests
     [Fact]
     public void CheckedIteratorsRejectMisuse()
     {
-        std.fj* vector = Native.StringVector("a");
-        std.fj* other = Native.StringVector("b");
-        std.bp* end = (std.bp*)Module1.@new(8u);
-        std.bp* otherBegin = (std.bp*)Module1.@new(8u);
+        std.vector_string* vector = Native.StringVector("a");
+        std.vector_string* other = Native.StringVector("b");
+        std.vector_string_const_iterator* end = (std.vector_string_const_iterator*)Module1.@new(8u);
+        std.vector_string_const_iterator* otherBegin = (std.vector_string_const_iterator*)Module1.@new(8u);
         Module1.VectorEnd(vector, end);
         Module1.VectorBegin(other, otherBegin);
         Assert.Throws<ArgumentException>(() => Module1.Dereference(end));
         Assert.Throws<ArgumentException>(() => Module1.Increment(end));
         Assert.Throws<ArgumentException>(() => Module1.IteratorsEqual(end, otherBegin));
 
-        std.bq* list = Native.StringList("a");
-        std.bq.br* listEnd = (std.bq.br*)Module1.@new(8u);
+        std.list_string* list = Native.StringList("a");
+        std.list_string.const_iterator* listEnd = (std.list_string.const_iterator*)Module1.@new(8u);
         Module1.ListEnd(list, listEnd);
         Assert.Throws<ArgumentException>(() => Module1.Dereference(listEnd));
         Assert.Throws<ArgumentException>(() => Module1.Increment(listEnd));
 
-        std.bh* ints = Native.IntVector(1, 2);
+        std.vector_int* ints = Native.IntVector(1, 2);
         int* first = (int*)*(int*)((nint)ints + 12);
-        std.bb* it = (std.bb*)Module1.@new(8u);
+        std.vector_int_const_iterator* it = (std.vector_int_const_iterator*)Module1.@new(8u);
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first, null));
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first - 1, (std._Container_base_aux*)ints));
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first + 3, (std._Container_base_aux*)ints));
@@ -171,7 +171,7 @@ public unsafe class ContainerTests
     [Fact]
     public void StorageIsRefusedOrTidied()
     {
-        std.fj* vector = Native.StringVector("a", "b");
+        std.vector_string* vector = Native.StringVector("a", "b");
         void* storage = (void*)*(int*)((nint)vector + 12);
         void* bytes = (void*)*(int*)storage;
         Module1.Tidy(vector);
@@ -183,6 +183,6 @@ public unsafe class ContainerTests
         Assert.False(Module1.AllocateStorage(vector, 0u));
         Assert.Equal(0, *(int*)((nint)vector + 12) | *(int*)((nint)vector + 16) | *(int*)((nint)vector + 20));
         Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AllocateStorage(vector, uint.MaxValue / 28u + 1u));
-        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AllocateStorage(Native.Container<std.bh>(), uint.MaxValue / 4u + 1u));
+        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AllocateStorage(Native.Container<std.vector_int>(), uint.MaxValue / 4u + 1u));
     }
 }

@@ -5,7 +5,7 @@ using System.Text;
 
 internal static unsafe class Native
 {
-    internal static void SetString(std.bf* s, string text)
+    internal static void SetString(std.basic_string* s, string text)
     {
         byte[] bytes = Encoding.UTF8.GetBytes(text);
         byte* data = (byte*)Module1.@new((uint)bytes.Length + 1u);
@@ -14,9 +14,9 @@ internal static unsafe class Native
         *(int*)((nint)s + 4) = bytes.Length;
     }
 
-    internal static std.bf* String(string text)
+    internal static std.basic_string* String(string text)
     {
-        std.bf* result = (std.bf*)Module1.@new(28u);
+        std.basic_string* result = (std.basic_string*)Module1.@new(28u);
         SetString(result, text);
         return result;
     }
@@ -33,21 +33,21 @@ internal static unsafe class Native
         return result;
     }
 
-    internal static std.fj* StringVector(params string[] items)
+    internal static std.vector_string* StringVector(params string[] items)
     {
-        std.fj* result = Container<std.fj>();
+        std.vector_string* result = Container<std.vector_string>();
         Module1.AllocateStorage(result, (uint)items.Length);
         foreach (string item in items)
         {
-            SetString((std.bf*)*(int*)((nint)result + 16), item);
+            SetString((std.basic_string*)*(int*)((nint)result + 16), item);
             *(int*)((nint)result + 16) += 28;
         }
         return result;
     }
 
-    internal static std.bh* IntVector(params int[] items)
+    internal static std.vector_int* IntVector(params int[] items)
     {
-        std.bh* result = Container<std.bh>();
+        std.vector_int* result = Container<std.vector_int>();
         Module1.AllocateStorage(result, (uint)items.Length);
         foreach (int item in items)
         {
@@ -58,7 +58,7 @@ internal static unsafe class Native
     }
 
     /// <summary>
-    /// A list (std.bq or std.bu) whose head node at +20 is linked to itself.
+    /// A list (std.list_string or std.bu) whose head node at +20 is linked to itself.
     /// </summary>
     internal static T* List<T>() where T : unmanaged
     {
@@ -84,9 +84,9 @@ internal static unsafe class Native
         return (std.hf._Node*)node;
     }
 
-    internal static std.bq* StringList(params string[] items)
+    internal static std.list_string* StringList(params string[] items)
     {
-        std.bq* result = List<std.bq>();
+        std.list_string* result = List<std.list_string>();
         foreach (string item in items)
         {
             SetString(Module1.NodeValue(AddNode(result)), item);

@@ -8,9 +8,9 @@ public unsafe class OwnershipTests
     static grt.@internal.Object* NewObject(string className, string parentName)
     {
         nint parent = (nint)Module1.@new(32u);
-        Native.SetString((std.bf*)parent, parentName);
+        Native.SetString((std.basic_string*)parent, parentName);
         nint klass = (nint)Module1.@new(32u);
-        Native.SetString((std.bf*)klass, className);
+        Native.SetString((std.basic_string*)klass, className);
         *(int*)(klass + 28) = (int)parent;
         nint result = (nint)Module1.@new(8u);
         *(int*)(result + 4) = (int)klass;

@@ -5,7 +5,7 @@ public unsafe class ValueTests
     [Fact]
     public void NativeTextReadsBackWithWindowsLineEnds()
     {
-        std.bf* text = Native.String("größe\nline2");
+        std.basic_string* text = Native.String("größe\nline2");
 
         Assert.Equal("größe\r\nline2", Module1.GetString(text));
         Assert.Equal("größe\r\nline2", Module1.ConvertString(text));
@@ -26,14 +26,14 @@ public unsafe class ValueTests
     {
         mdc.KeyInfo* source = (mdc.KeyInfo*)Module1.@new(32u);
         *(int*)source = 42;
-        Native.SetString((std.bf*)((nint)source + 4), "Ctrl+S");
+        Native.SetString((std.basic_string*)((nint)source + 4), "Ctrl+S");
         mdc.KeyInfo* copy = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new(32u), source);
         mdc.KeyInfo* empty = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new(32u));
         Module1.DestroyKeyInfo(source);
 
         Assert.Equal(42, *(int*)copy);
-        Assert.Equal("Ctrl+S", Module1.GetString((std.bf*)((nint)copy + 4)));
-        Assert.Equal("", Module1.GetString((std.bf*)((nint)empty + 4)));
+        Assert.Equal("Ctrl+S", Module1.GetString((std.basic_string*)((nint)copy + 4)));
+        Assert.Equal("", Module1.GetString((std.basic_string*)((nint)empty + 4)));
         void* bytes = (void*)*(int*)((nint)copy + 4);
         Module1.DestroyKeyInfo(copy);
         Assert.True(Native.Freed(bytes));
@@ -50,7 +50,7 @@ public unsafe class ValueTests
     public void WhatReadsTheLogicErrorMessage()
     {
         std.logic_error* error = (std.logic_error*)Module1.@new(40u);
-        Native.SetString((std.bf*)((nint)error + 12), "vector<T> too long");
+        Native.SetString((std.basic_string*)((nint)error + 12), "vector<T> too long");
 
         Assert.Equal("vector<T> too long", new string(Module1.What(error)));
     }
