@@ -10,7 +10,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyKeyInfo(mdc.KeyInfo* e)
     {
-        csg((std.basic_string*)((nint)e + 4));
+        DestroyString((std.basic_string*)((nint)e + 4));
     }
 
     internal static unsafe void DestroySlot(sigc.cq* e)
@@ -20,18 +20,18 @@ internal partial class Module1
 
     internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e)
     {
-        cse((std.basic_string*)((nint)e + 4));
+        ConstructString((std.basic_string*)((nint)e + 4));
         return e;
     }
 
     /// <summary>
-    /// The int at offset 0 is copied directly, and the part at +4 is copied through cse, so both
-    /// fields of the copy match f.
+    /// The int at offset 0 is copied directly, and the part at +4 is copied through ConstructString,
+    /// so both fields of the copy match f.
     /// </summary>
     internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e, mdc.KeyInfo* f)
     {
         *(int*)e = *(int*)f;
-        cse((std.basic_string*)((nint)e + 4), (std.basic_string*)((nint)f + 4));
+        ConstructString((std.basic_string*)((nint)e + 4), (std.basic_string*)((nint)f + 4));
         return e;
     }
 
@@ -199,10 +199,10 @@ internal partial class Module1
     {
         string tmp=null;
     
-        // Decodes csk(str) bytes, not characters, as UTF-8, so a multi-byte character gives one
-        // char for several bytes. Every "\n" then becomes "\r\n", one longer per line break:
+        // Decodes StringSize(str) bytes, not characters, as UTF-8, so a multi-byte character gives
+        // one char for several bytes. Every "\n" then becomes "\r\n", one longer per line break:
         // "a\nb" (3 chars) comes back as "a\r\nb" (4 chars).
-        tmp=new string(csl(str),0,(int)csk(str),System.Text.Encoding.UTF8 ) ;
+        tmp=new string(StringData(str),0,(int)StringSize(str),System.Text.Encoding.UTF8 ) ;
         string outV=tmp.Replace("\n","\r\n");
         
         return outV;
@@ -287,11 +287,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The message text sits 12 bytes into the logic_error object, and csl reads it from there.
+    /// The message text sits 12 bytes into the logic_error object, and StringData reads it from there.
     /// </summary>
     internal static unsafe sbyte* What(std.logic_error* e)
     {
-        sbyte* result = csl((std.basic_string*)((nint)e+12));
+        sbyte* result = StringData((std.basic_string*)((nint)e+12));
         return result;
     }
 
@@ -340,9 +340,9 @@ internal partial class Module1
     {
         string tmp=null;
     
-        // Same conversion as GetString. csk(str123) is a byte count, and each "\n" grows to
+        // Same conversion as GetString. StringSize(str123) is a byte count, and each "\n" grows to
         // "\r\n", so the managed length can differ from the byte count in either direction.
-        tmp=new string(csl(str123),0,(int)csk(str123),System.Text.Encoding.UTF8 ) ;
+        tmp=new string(StringData(str123),0,(int)StringSize(str123),System.Text.Encoding.UTF8 ) ;
         string outV=tmp.Replace("\n","\r\n");
         
         return outV;

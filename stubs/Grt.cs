@@ -42,10 +42,10 @@ internal static partial class Module1
 
     internal static unsafe bool cvi(grt.@internal.Object* e, std.basic_string* name)
     {
-        ReadOnlySpan<byte> wanted = new ReadOnlySpan<byte>(csl(name), (int)csk(name));
+        ReadOnlySpan<byte> wanted = new ReadOnlySpan<byte>(StringData(name), (int)StringSize(name));
         for (int klass = *(int*)((nint)e + 4); klass != 0; klass = *(int*)((nint)klass + 28))
         {
-            if (wanted.SequenceEqual(new ReadOnlySpan<byte>(csl((std.basic_string*)klass), (int)csk((std.basic_string*)klass))))
+            if (wanted.SequenceEqual(new ReadOnlySpan<byte>(StringData((std.basic_string*)klass), (int)StringSize((std.basic_string*)klass))))
             {
                 return true;
             }

@@ -13,37 +13,37 @@ internal static partial class Module1
         throw new ArgumentException("invalid parameter");
     }
 
-    internal static unsafe std.basic_string* cse(std.basic_string* e)
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* e)
     {
         *(int*)e = (int)@new(1u);
         *(int*)((nint)e + 4) = 0;
         return e;
     }
 
-    internal static unsafe std.basic_string* cse(std.basic_string* e, std.basic_string* right)
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* e, std.basic_string* right)
     {
-        uint count = csk(right);
+        uint count = StringSize(right);
         byte* bytes = (byte*)@new(count + 1u);
-        Buffer.MemoryCopy(csl(right), bytes, count, count);
+        Buffer.MemoryCopy(StringData(right), bytes, count, count);
         *(int*)e = (int)bytes;
         *(int*)((nint)e + 4) = (int)count;
         return e;
     }
 
-    internal static unsafe void csg(std.basic_string* e)
+    internal static unsafe void DestroyString(std.basic_string* e)
     {
         delete((void*)*(int*)e);
         *(int*)e = 0;
         *(int*)((nint)e + 4) = 0;
     }
 
-    internal static unsafe sbyte* csl(std.basic_string* e)
+    internal static unsafe sbyte* StringData(std.basic_string* e)
     {
         sbyte* result = (sbyte*)*(int*)e;
         return result;
     }
 
-    internal static unsafe uint csk(std.basic_string* e)
+    internal static unsafe uint StringSize(std.basic_string* e)
     {
         uint result = *(uint*)((nint)e + 4);
         return result;
@@ -85,7 +85,7 @@ internal static partial class Module1
     {
         for (; first != last; first = (std.basic_string*)((nint)first + 28))
         {
-            csg(first);
+            DestroyString(first);
         }
     }
 
@@ -149,7 +149,7 @@ internal static partial class Module1
         int head = *(int*)((nint)e + 20);
         for (int node = *(int*)head; node != head; node = *(int*)node)
         {
-            csg(NodeValue((std.hf._Node*)node));
+            DestroyString(NodeValue((std.hf._Node*)node));
         }
         atn((std.bu*)e);
     }
