@@ -618,7 +618,7 @@ internal partial class Module1
         }
         // The head node at +20 is the end position and holds no value, so dereferencing it is
         // rejected.
-        if (*(int*)((nint)e + 4) == *(int*)((nint)anh((std._Iterator_base_aux*)e) + 20))
+        if (*(int*)((nint)e + 4) == *(int*)((nint)GetContainer((std._Iterator_base_aux*)e) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -642,7 +642,7 @@ internal partial class Module1
         }
         // An iterator at or past +16 (the end position) can't be dereferenced. Only the end side
         // is checked here, unsigned.
-        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)anh((std._Iterator_base_aux*)e) + 16)))
+        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)GetContainer((std._Iterator_base_aux*)e) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -702,7 +702,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyContainer(std.gm* e)
     {
-        arb((std.hh*)e);
+        DestroyContainer((std.hh*)e);
     }
 
     internal static unsafe void DestroyContainer(std.gn* e)
@@ -712,7 +712,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyContainer(std.gv* e)
     {
-        aru((std.hj*)e);
+        DestroyContainer((std.hj*)e);
     }
 
     internal static unsafe void DestroyContainer(std.hb* e)
@@ -732,12 +732,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyContainer(std.hf* e)
     {
-        arb((std.hh*)e);
+        DestroyContainer((std.hh*)e);
     }
 
     internal static unsafe void DestroyContainer(std.hg* e)
     {
-        asd((std.hk*)e);
+        DestroyContainer((std.hk*)e);
     }
 
     /// <summary>
@@ -763,13 +763,13 @@ internal partial class Module1
 
     internal static unsafe std.basic_string* Allocate(std.allocator_string* e, uint _Count)
     {
-        std.basic_string* result = avz(_Count, 0);
+        std.basic_string* result = AllocateStrings(_Count, 0);
         return result;
     }
 
     internal static unsafe uint MaxSize(std.vector_string* e)
     {
-        uint result = asz((std.allocator_string*)((nint)e + 8));
+        uint result = MaxSize((std.allocator_string*)((nint)e + 8));
         return result;
     }
 
@@ -792,7 +792,7 @@ internal partial class Module1
         {
             if (MaxSize(e) < _Capacity)
             {
-                aqz();
+                StringVectorTooLong();
             }
             else
             {
@@ -807,7 +807,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRange(std.vector_string* e, std.basic_string* _First, std.basic_string* _Last)
     {
-        awa(_First, _Last, (std.allocator_string*)((nint)e + 8));
+        DestroyRange(_First, _Last, (std.allocator_string*)((nint)e + 8));
     }
 
     /// <summary>
@@ -845,28 +845,28 @@ internal partial class Module1
 
     internal static unsafe std.list_string.iterator* ListBegin(std.list_string* e, std.list_string.iterator* f)
     {
-        att(f, *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
+        ConstructIterator(f, *(int*)NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)), e);
         std.list_string.iterator* result = f;
         return result;
     }
 
     internal static unsafe std.list_string.iterator* ListEnd(std.list_string* e, std.list_string.iterator* f)
     {
-        att(f, *(int*)((nint)e + 20), e);
+        ConstructIterator(f, *(int*)((nint)e + 20), e);
         std.list_string.iterator* result = f;
         return result;
     }
 
     /// <summary>
-    /// atf releases the head with a count of 1 only after both ati calls that read through it. The
-    /// head pointer is then zeroed so the list no longer refers to freed memory.
+    /// Deallocate releases the head with a count of 1 only after both Destroy calls that read through
+    /// it. The head pointer is then zeroed so the list no longer refers to freed memory.
     /// </summary>
     internal static unsafe void TidyList(std.list_string* e)
     {
-        atc(e);
-        ati((std.allocator_string_node_pointer*)((nint)e + 12), NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)));
-        ati((std.allocator_string_node_pointer*)((nint)e + 12), atb(*(int*)((nint)e + 20)));
-        atf((std.allocator_string_node*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
+        ClearList(e);
+        Destroy((std.allocator_string_node_pointer*)((nint)e + 12), NextNodeRef((std.hf._Node*)*(int*)((nint)e + 20)));
+        Destroy((std.allocator_string_node_pointer*)((nint)e + 12), PrevNodeRef(*(int*)((nint)e + 20)));
+        Deallocate((std.allocator_string_node*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
         *(int*)((nint)e + 20) = 0;
     }
 
@@ -897,7 +897,7 @@ internal partial class Module1
 
     internal static unsafe int* Allocate(std.allocator_int* e, uint _Count)
     {
-        int* result = awb(_Count, 0);
+        int* result = AllocateInts(_Count, 0);
         return result;
     }
 
@@ -934,7 +934,7 @@ internal partial class Module1
 
     internal static unsafe uint MaxSize(std.vector_int* e)
     {
-        uint result = atj((std.allocator_int*)((nint)e + 8));
+        uint result = MaxSize((std.allocator_int*)((nint)e + 8));
         return result;
     }
 
@@ -956,7 +956,7 @@ internal partial class Module1
         {
             if (MaxSize(e) < _Capacity)
             {
-                ars();
+                IntVectorTooLong();
             }
             else
             {
@@ -971,7 +971,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRange(std.vector_int* e, int* _First, int* _Last)
     {
-        awc(_First, _Last, (std.allocator_int*)((nint)e + 8));
+        DestroyRange(_First, _Last, (std.allocator_int*)((nint)e + 8));
     }
 
     /// <summary>
@@ -1031,35 +1031,35 @@ internal partial class Module1
 
     internal static unsafe std.bu.bw* ListBegin(std.bu* e, std.bu.bw* f)
     {
-        atv(f, *(int*)atl(*(int*)((nint)e + 20)), e);
+        ConstructIterator(f, *(int*)NextNodeWord(*(int*)((nint)e + 20)), e);
         std.bu.bw* result = f;
         return result;
     }
 
     internal static unsafe std.bu.bv* ListBegin(std.bu* e, std.bu.bv* f)
     {
-        atw(f, *(int*)atl(*(int*)((nint)e + 20)), e);
+        ConstructIterator(f, *(int*)NextNodeWord(*(int*)((nint)e + 20)), e);
         std.bu.bv* result = f;
         return result;
     }
 
     internal static unsafe std.bu.bv* ListEnd(std.bu* e, std.bu.bv* f)
     {
-        atw(f, *(int*)((nint)e + 20), e);
+        ConstructIterator(f, *(int*)((nint)e + 20), e);
         std.bu.bv* result = f;
         return result;
     }
 
     /// <summary>
-    /// Same order as the other TidyList: the two ats calls read through the head before atp
-    /// releases it, and +20 is cleared last.
+    /// Same order as the other TidyList: the two Destroy calls read through the head before
+    /// Deallocate releases it, and +20 is cleared last.
     /// </summary>
     internal static unsafe void TidyList(std.bu* e)
     {
-        atn(e);
-        ats((std.hx*)((nint)e + 12), atl(*(int*)((nint)e + 20)));
-        ats((std.hx*)((nint)e + 12), atm(*(int*)((nint)e + 20)));
-        atp((std.hw*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
+        ClearList(e);
+        Destroy((std.hx*)((nint)e + 12), NextNodeWord(*(int*)((nint)e + 20)));
+        Destroy((std.hx*)((nint)e + 12), PrevNodeWord(*(int*)((nint)e + 20)));
+        Deallocate((std.hw*)((nint)e + 8), *(int*)((nint)e + 20), 1u);
         *(int*)((nint)e + 20) = 0;
     }
 
@@ -1094,7 +1094,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if (*(int*)((nint)e + 4) == *(int*)((nint)anh((std._Iterator_base_aux*)e) + 20))
+        if (*(int*)((nint)e + 4) == *(int*)((nint)GetContainer((std._Iterator_base_aux*)e) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -1141,7 +1141,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)anh((std._Iterator_base_aux*)e) + 16)))
+        if ((uint)(*(int*)((nint)e + 4)) >= (uint)(*(int*)((nint)GetContainer((std._Iterator_base_aux*)e) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -1188,19 +1188,19 @@ internal partial class Module1
 
     internal static unsafe std.hl* ConstructIteratorBase(std.hl* e)
     {
-        ast((std.hp*)e);
+        ConstructIteratorBase((std.hp*)e);
         return e;
     }
 
     internal static unsafe std.hm* ConstructIteratorBase(std.hm* e)
     {
-        asu((std.hq*)e);
+        ConstructIteratorBase((std.hq*)e);
         return e;
     }
 
     internal static unsafe std.hn* ConstructIteratorBase(std.hn* e)
     {
-        asv((std.hr*)e);
+        ConstructIteratorBase((std.hr*)e);
         return e;
     }
 

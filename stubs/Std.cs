@@ -1,7 +1,7 @@
 // Stand-in for the C runtime and the C++ standard library that Module1 calls.
-// A native string (std.basic_string, 28 bytes) is laid out here as: +0 a pointer to its own heap block of
-// bytes with a NUL after them (allocated also for an empty string), +4 the byte count; the other
-// 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's address;
+// A native string (std.basic_string, 28 bytes) is laid out here as: +0 a pointer to its own heap
+// block of bytes with a NUL after them (allocated also for an empty string), +4 the byte count; the
+// other 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's address;
 // list nodes are +0 next, +4 prev, +8 value. The checked-iterator failures and the length errors
 // that end the native process are thrown here instead.
 using System;
@@ -49,39 +49,39 @@ internal static partial class Module1
         return result;
     }
 
-    internal static unsafe std.basic_string* avz(uint count, int hint)
+    internal static unsafe std.basic_string* AllocateStrings(uint count, int hint)
     {
         std.basic_string* result = (std.basic_string*)@new(count * 28u);
         return result;
     }
 
-    internal static unsafe int* awb(uint count, int hint)
+    internal static unsafe int* AllocateInts(uint count, int hint)
     {
         int* result = (int*)@new(count * 4u);
         return result;
     }
 
-    internal static unsafe uint asz(std.allocator_string* e)
+    internal static unsafe uint MaxSize(std.allocator_string* e)
     {
         return uint.MaxValue / 28u;
     }
 
-    internal static unsafe uint atj(std.allocator_int* e)
+    internal static unsafe uint MaxSize(std.allocator_int* e)
     {
         return uint.MaxValue / 4u;
     }
 
-    internal static void aqz()
+    internal static void StringVectorTooLong()
     {
         throw new ArgumentOutOfRangeException("_Capacity", "vector<T> too long");
     }
 
-    internal static void ars()
+    internal static void IntVectorTooLong()
     {
         throw new ArgumentOutOfRangeException("_Capacity", "vector<T> too long");
     }
 
-    internal static unsafe void awa(std.basic_string* first, std.basic_string* last, std.allocator_string* al)
+    internal static unsafe void DestroyRange(std.basic_string* first, std.basic_string* last, std.allocator_string* al)
     {
         for (; first != last; first = (std.basic_string*)((nint)first + 28))
         {
@@ -89,14 +89,14 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe void awc(int* first, int* last, std.allocator_int* al)
+    internal static unsafe void DestroyRange(int* first, int* last, std.allocator_int* al)
     {
     }
 
     /// <summary>
     /// The iterator's word 0 is the aux pointer; the aux block's word 0 is the container.
     /// </summary>
-    internal static unsafe std._Container_base_aux* anh(std._Iterator_base_aux* e)
+    internal static unsafe std._Container_base_aux* GetContainer(std._Iterator_base_aux* e)
     {
         std._Container_base_aux* result = null;
         if (*(int*)e != 0)
@@ -106,76 +106,77 @@ internal static partial class Module1
         return result;
     }
 
-    internal static unsafe void ast(std.hp* e)
+    internal static unsafe void ConstructIteratorBase(std.hp* e)
     {
         InitIteratorBase((std._Iterator_base_aux*)e);
     }
 
-    internal static unsafe void asu(std.hq* e)
+    internal static unsafe void ConstructIteratorBase(std.hq* e)
     {
         InitIteratorBase((std._Iterator_base_aux*)e);
     }
 
-    internal static unsafe void asv(std.hr* e)
+    internal static unsafe void ConstructIteratorBase(std.hr* e)
     {
         InitIteratorBase((std._Iterator_base_aux*)e);
     }
 
-    internal static unsafe void arb(std.hh* e)
+    internal static unsafe void DestroyContainer(std.hh* e)
     {
         delete((void*)*(int*)e);
     }
 
-    internal static unsafe void aru(std.hj* e)
+    internal static unsafe void DestroyContainer(std.hj* e)
     {
         delete((void*)*(int*)e);
     }
 
-    internal static unsafe void asd(std.hk* e)
+    internal static unsafe void DestroyContainer(std.hk* e)
     {
         delete((void*)*(int*)e);
     }
 
-    internal static unsafe void att(std.list_string.iterator* e, int node, std.list_string* list)
+    internal static unsafe void ConstructIterator(std.list_string.iterator* e, int node, std.list_string* list)
     {
         ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, list);
     }
 
     /// <summary>
-    /// Destroys the string in every node after the head, then frees the nodes as atn does.
+    /// Destroys the string in every node after the head, then frees the nodes as the other ClearList
+    /// does.
     /// </summary>
-    internal static unsafe void atc(std.list_string* e)
+    internal static unsafe void ClearList(std.list_string* e)
     {
         int head = *(int*)((nint)e + 20);
         for (int node = *(int*)head; node != head; node = *(int*)node)
         {
             DestroyString(NodeValue((std.hf._Node*)node));
         }
-        atn((std.bu*)e);
+        ClearList((std.bu*)e);
     }
 
-    internal static unsafe void ati(std.allocator_string_node_pointer* al, std.hf._Node** link)
+    internal static unsafe void Destroy(std.allocator_string_node_pointer* al, std.hf._Node** link)
     {
     }
 
-    internal static unsafe std.hf._Node** atb(int node)
+    internal static unsafe std.hf._Node** PrevNodeRef(int node)
     {
         std.hf._Node** result = (std.hf._Node**)((nint)node + 4);
         return result;
     }
 
-    internal static unsafe void atf(std.allocator_string_node* al, int node, uint count)
+    internal static unsafe void Deallocate(std.allocator_string_node* al, int node, uint count)
     {
         delete((void*)node);
     }
 
-    internal static unsafe int* atl(int node)
+    internal static unsafe int* NextNodeWord(int node)
     {
         int* result = (int*)node;
         return result;
     }
 
-    internal static unsafe int* atm(int node)
+    internal static unsafe int* PrevNodeWord(int node)
     {
         int* result = (int*)((nint)node + 4);
         return result;
@@ -184,36 +185,36 @@ internal static partial class Module1
     /// <summary>
     /// Frees every node after the head, links the head to itself and sets the size at +24 to 0.
     /// </summary>
-    internal static unsafe void atn(std.bu* e)
+    internal static unsafe void ClearList(std.bu* e)
     {
         int head = *(int*)((nint)e + 20);
-        int node = *atl(head);
+        int node = *NextNodeWord(head);
         while (node != head)
         {
-            int next = *atl(node);
+            int next = *NextNodeWord(node);
             delete((void*)node);
             node = next;
         }
-        *atl(head) = head;
-        *atm(head) = head;
+        *NextNodeWord(head) = head;
+        *PrevNodeWord(head) = head;
         *(int*)((nint)e + 24) = 0;
     }
 
-    internal static unsafe void ats(std.hx* al, int* link)
+    internal static unsafe void Destroy(std.hx* al, int* link)
     {
     }
 
-    internal static unsafe void atp(std.hw* al, int node, uint count)
+    internal static unsafe void Deallocate(std.hw* al, int node, uint count)
     {
         delete((void*)node);
     }
 
-    internal static unsafe void atv(std.bu.bw* e, int node, std.bu* list)
+    internal static unsafe void ConstructIterator(std.bu.bw* e, int node, std.bu* list)
     {
         ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, (std.list_string*)list);
     }
 
-    internal static unsafe void atw(std.bu.bv* e, int node, std.bu* list)
+    internal static unsafe void ConstructIterator(std.bu.bv* e, int node, std.bu* list)
     {
         ConstructIterator((std.list_string.const_iterator*)e, (std.hf._Node*)node, (std.list_string*)list);
     }
