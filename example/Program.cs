@@ -23,9 +23,9 @@ static unsafe class Program
         std.vector_int* vector = Native.IntVector(10, 20, 30);
         Console.WriteLine("ints: " + string.Join(", ", Module1.IntVectorToList(vector)));
 
-        sigc.cx functor;
+        sigc.pointer_functor4 functor;
         functor.function = &Handler;
-        sigc.cp* slot = Module1.ConstructSlot((sigc.cp*)Module1.@new(8u), &functor);
+        sigc.slot4* slot = Module1.ConstructSlot((sigc.slot4*)Module1.@new(8u), &functor);
         int a = 1, b = 2, c = 3, d = 4;
         Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)slot, &a, &b, &c, &d);
 

@@ -1,8 +1,8 @@
 internal partial class Module1
 {
-    internal static unsafe void DestroySlot(sigc.cp* e)
+    internal static unsafe void DestroySlot(sigc.slot4* e)
     {
-        DestroySlot((sigc.cq*)e);
+        DestroySlot((sigc.slot4_base*)e);
     }
 
     /// <summary>
@@ -13,9 +13,9 @@ internal partial class Module1
         DestroyString((std.basic_string*)((nint)e + 4));
     }
 
-    internal static unsafe void DestroySlot(sigc.cq* e)
+    internal static unsafe void DestroySlot(sigc.slot4_base* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe mdc.KeyInfo* ConstructKeyInfo(mdc.KeyInfo* e)
@@ -35,9 +35,9 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe sigc.cp* ConstructSlot(sigc.cp* e, sigc.cx* _A_func)
+    internal static unsafe sigc.slot4* ConstructSlot(sigc.slot4* e, sigc.pointer_functor4* _A_func)
     {
-        alb((sigc.cq*)e, _A_func);
+        ConstructSlot((sigc.slot4_base*)e, _A_func);
         return e;
     }
 
@@ -46,41 +46,41 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
     {
-        sigc.@internal.cy* e = (sigc.@internal.cy*)rep;
-        CallFunctor((sigc.cz*)((nint)e + 24), _A_arg1, _A_arg2, _A_arg3, _A_arg4);
+        sigc.@internal.typed_slot_rep4* e = (sigc.@internal.typed_slot_rep4*)rep;
+        CallFunctor((sigc.adaptor_functor4*)((nint)e + 24), _A_arg1, _A_arg2, _A_arg3, _A_arg4);
     }
 
-    internal static unsafe void CallFunctor(sigc.cz* e, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
+    internal static unsafe void CallFunctor(sigc.adaptor_functor4* e, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
     {
-        all((sigc.cx*)e, _A_arg1, _A_arg2, _A_arg3, _A_arg4);
+        CallFunctor((sigc.pointer_functor4*)e, _A_arg1, _A_arg2, _A_arg3, _A_arg4);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.cz* _A_target)
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.adaptor_functor4* _A_target)
     {
-        VisitEach(_A_action, (sigc.cx*)_A_target);
+        VisitEach(_A_action, (sigc.pointer_functor4*)_A_target);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.cz* _A_target)
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.adaptor_functor4* _A_target)
     {
-        VisitEach(_A_action, (sigc.cx*)_A_target);
+        VisitEach(_A_action, (sigc.pointer_functor4*)_A_target);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.cx* _A_functor)
-    {
-        VisitEachType(_A_action, _A_functor);
-    }
-
-    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.cx* _A_functor)
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.pointer_functor4* _A_functor)
     {
         VisitEachType(_A_action, _A_functor);
     }
 
-    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.cx* _A_type)
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.pointer_functor4* _A_functor)
+    {
+        VisitEachType(_A_action, _A_functor);
+    }
+
+    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.pointer_functor4* _A_type)
     {
         ApplyVisitor(_A_type, _A_action);
     }
 
-    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.cx* _A_type)
+    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.pointer_functor4* _A_type)
     {
         ApplyVisitor(_A_type, _A_action);
     }
@@ -89,11 +89,11 @@ internal partial class Module1
     /// Visiting this functor type does nothing, so every VisitEach chain that ends here has no
     /// effect.
     /// </summary>
-    internal static unsafe void ApplyVisitor(sigc.cx* _A_type, sigc.@internal.dc* _A_action)
+    internal static unsafe void ApplyVisitor(sigc.pointer_functor4* _A_type, sigc.@internal.dc* _A_action)
     {
     }
 
-    internal static unsafe void ApplyVisitor(sigc.cx* _A_type, sigc.@internal.dd* _A_action)
+    internal static unsafe void ApplyVisitor(sigc.pointer_functor4* _A_type, sigc.@internal.dd* _A_action)
     {
     }
 
@@ -107,52 +107,52 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroySlot(sigc.bd* e)
+    internal static unsafe void DestroySlot(sigc.slot0* e)
     {
-        DestroySlot((sigc.ec*)e);
+        DestroySlot((sigc.slot0_base*)e);
     }
 
-    internal static unsafe void ApplyVisitor(sigc.dz* _A_type, sigc.@internal.dd* _A_action)
+    internal static unsafe void ApplyVisitor(sigc.pointer_functor0* _A_type, sigc.@internal.dd* _A_action)
     {
     }
 
-    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.dz* _A_type)
+    internal static unsafe void VisitEachType(sigc.@internal.dd* _A_action, sigc.pointer_functor0* _A_type)
     {
         ApplyVisitor(_A_type, _A_action);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.dz* _A_functor)
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.pointer_functor0* _A_functor)
     {
         VisitEachType(_A_action, _A_functor);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.eb* _A_target)
+    internal static unsafe void VisitEach(sigc.@internal.dd* _A_action, sigc.adaptor_functor0* _A_target)
     {
-        VisitEach(_A_action, (sigc.dz*)_A_target);
+        VisitEach(_A_action, (sigc.pointer_functor0*)_A_target);
     }
 
-    internal static unsafe void ApplyVisitor(sigc.dz* _A_type, sigc.@internal.dc* _A_action)
+    internal static unsafe void ApplyVisitor(sigc.pointer_functor0* _A_type, sigc.@internal.dc* _A_action)
     {
     }
 
-    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.dz* _A_type)
+    internal static unsafe void VisitEachType(sigc.@internal.dc* _A_action, sigc.pointer_functor0* _A_type)
     {
         ApplyVisitor(_A_type, _A_action);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.dz* _A_functor)
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.pointer_functor0* _A_functor)
     {
         VisitEachType(_A_action, _A_functor);
     }
 
-    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.eb* _A_target)
+    internal static unsafe void VisitEach(sigc.@internal.dc* _A_action, sigc.adaptor_functor0* _A_target)
     {
-        VisitEach(_A_action, (sigc.dz*)_A_target);
+        VisitEach(_A_action, (sigc.pointer_functor0*)_A_target);
     }
 
-    internal static unsafe void CallFunctor(sigc.eb* e)
+    internal static unsafe void CallFunctor(sigc.adaptor_functor0* e)
     {
-        aml((sigc.dz*)e);
+        CallFunctor((sigc.pointer_functor0*)e);
     }
 
     /// <summary>
@@ -160,24 +160,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep)
     {
-        sigc.@internal.ea* e = (sigc.@internal.ea*)rep;
-        CallFunctor((sigc.eb*)((nint)e + 24));
+        sigc.@internal.typed_slot_rep0* e = (sigc.@internal.typed_slot_rep0*)rep;
+        CallFunctor((sigc.adaptor_functor0*)((nint)e + 24));
     }
 
-    internal static unsafe void DestroySlot(sigc.ec* e)
+    internal static unsafe void DestroySlot(sigc.slot0_base* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
-    internal static unsafe sigc.bd* ConstructSlot(sigc.bd* e, sigc.dz* _A_func)
+    internal static unsafe sigc.slot0* ConstructSlot(sigc.slot0* e, sigc.pointer_functor0* _A_func)
     {
-        amp((sigc.ec*)e, _A_func);
+        ConstructSlot((sigc.slot0_base*)e, _A_func);
         return e;
     }
 
     internal static unsafe void DestroySignal(sigc.ct* e)
     {
-        csa((sigc.signal_base*)e);
+        DestroySignal((sigc.signal_base*)e);
     }
 
     internal static unsafe void DestroySignal(sigc.ed* e)
@@ -187,7 +187,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySignal(sigc.cv* e)
     {
-        csa((sigc.signal_base*)e);
+        DestroySignal((sigc.signal_base*)e);
     }
 
     internal static unsafe void DestroySignal(sigc.ee* e)
@@ -300,10 +300,10 @@ internal partial class Module1
         csr((grt.ValueRef*)e);
     }
 
-    internal static unsafe sigc.bd* AssignSlot(sigc.bd* e, sigc.bd* f)
+    internal static unsafe sigc.slot0* AssignSlot(sigc.slot0* e, sigc.slot0* f)
     {
-        AssignSlot((sigc.ec*)e, (sigc.ec*)f);
-        sigc.bd* result = e;
+        AssignSlot((sigc.slot0_base*)e, (sigc.slot0_base*)f);
+        sigc.slot0* result = e;
         return result;
     }
     
@@ -395,7 +395,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(sigc.fm* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe void DestroySlot(sigc.fn* e)
@@ -405,7 +405,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(sigc.fo* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe void DestroySlot(sigc.ch* e)
@@ -427,12 +427,12 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(sigc.fu* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe void DestroySlot(sigc.fv* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     /// <summary>
@@ -466,12 +466,12 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(sigc.fy* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe void DestroySlot(sigc.fz* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe sigc.bk* AssignSlot(sigc.bk* e, sigc.bk* f)
@@ -495,7 +495,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySlot(sigc.gb* e)
     {
-        cry((sigc.slot_base*)e);
+        DestroySlot((sigc.slot_base*)e);
     }
 
     internal static unsafe std.vector_string_const_iterator* VectorBegin(std.vector_string* e, std.vector_string_const_iterator* f)
@@ -566,10 +566,10 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe sigc.ec* AssignSlot(sigc.ec* e, sigc.ec* src)
+    internal static unsafe sigc.slot0_base* AssignSlot(sigc.slot0_base* e, sigc.slot0_base* src)
     {
-        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
-        sigc.ec* result = e;
+        AssignSlot((sigc.slot_base*)e, (sigc.slot_base*)src);
+        sigc.slot0_base* result = e;
         return result;
     }
 
@@ -660,7 +660,7 @@ internal partial class Module1
 
     internal static unsafe sigc.fv* AssignSlot(sigc.fv* e, sigc.fv* src)
     {
-        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        AssignSlot((sigc.slot_base*)e, (sigc.slot_base*)src);
         sigc.fv* result = e;
         return result;
     }
@@ -676,7 +676,7 @@ internal partial class Module1
 
     internal static unsafe sigc.fy* AssignSlot(sigc.fy* e, sigc.fy* src)
     {
-        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        AssignSlot((sigc.slot_base*)e, (sigc.slot_base*)src);
         sigc.fy* result = e;
         return result;
     }
@@ -689,7 +689,7 @@ internal partial class Module1
 
     internal static unsafe sigc.gd* AssignSlot(sigc.gd* e, sigc.gd* src)
     {
-        cvp((sigc.slot_base*)e, (sigc.slot_base*)src);
+        AssignSlot((sigc.slot_base*)e, (sigc.slot_base*)src);
         sigc.gd* result = e;
         return result;
     }
@@ -1164,13 +1164,13 @@ internal partial class Module1
 
     internal static unsafe sigc.fz* CopySlot(sigc.fz* e, sigc.fz* src)
     {
-        crr((sigc.slot_base*)e, (sigc.slot_base*)src);
+        CopySlot((sigc.slot_base*)e, (sigc.slot_base*)src);
         return e;
     }
 
     internal static unsafe sigc.gb* CopySlot(sigc.gb* e, sigc.gb* src)
     {
-        crr((sigc.slot_base*)e, (sigc.slot_base*)src);
+        CopySlot((sigc.slot_base*)e, (sigc.slot_base*)src);
         return e;
     }
 

@@ -96,13 +96,13 @@ namespace sigc
     /// Slots: +0 rep pointer, +4 blocked flag.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct slot_base { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bd { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct slot0 { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bg { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bk { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ch { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cp { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cq { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ec { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct slot4 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct slot4_base { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct slot0_base { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fl { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fn { }
@@ -127,22 +127,22 @@ namespace sigc
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ee { }
 
     /// <summary>
-    /// Functors: one function pointer, to a handler of four ints (cx, cz) or of none (dz, eb).
+    /// Functors: one function pointer, to a handler of four ints or of none.
     /// </summary>
-    internal unsafe struct cx { internal delegate*<int, int, int, int, void> function; }
-    internal unsafe struct dz { internal delegate*<void> function; }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cz { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eb { }
+    internal unsafe struct pointer_functor4 { internal delegate*<int, int, int, int, void> function; }
+    internal unsafe struct pointer_functor0 { internal delegate*<void> function; }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct adaptor_functor4 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct adaptor_functor0 { }
 }
 
 namespace sigc.@internal
 {
     /// <summary>
-    /// A slot's rep: a 24-byte header, then the functor at +24 (cy for cx, ea for dz).
+    /// A slot's rep: a 24-byte header, then the functor at +24.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct slot_rep { }
-    internal struct cy { internal slot_rep header; internal cx functor; }
-    internal struct ea { internal slot_rep header; internal dz functor; }
+    internal struct typed_slot_rep4 { internal slot_rep header; internal pointer_functor4 functor; }
+    internal struct typed_slot_rep0 { internal slot_rep header; internal pointer_functor0 functor; }
 
     // Visitor actions.
     internal struct dc { }

@@ -9,11 +9,11 @@ public unsafe class SlotTests
 
     static void Ping() => pings++;
 
-    static sigc.cp* NewSlot()
+    static sigc.slot4* NewSlot()
     {
-        sigc.cx functor;
+        sigc.pointer_functor4 functor;
         functor.function = &Handler;
-        return Module1.ConstructSlot((sigc.cp*)Module1.@new(8u), &functor);
+        return Module1.ConstructSlot((sigc.slot4*)Module1.@new(8u), &functor);
     }
 
     static void Call(void* slot, int a, int b, int c, int d)
@@ -24,28 +24,28 @@ public unsafe class SlotTests
     [Fact]
     public void SlotsCallTheirHandlers()
     {
-        sigc.cp* slot = NewSlot();
+        sigc.slot4* slot = NewSlot();
         Call(slot, 1, 2, 3, 4);
         Assert.Equal(new[] { 1, 2, 3, 4 }, received);
 
-        sigc.cx functor;
+        sigc.pointer_functor4 functor;
         functor.function = &Handler;
         int a = 5, b = 6, c = 7, d = 8;
-        Module1.CallFunctor((sigc.cz*)(&functor), &a, &b, &c, &d);
+        Module1.CallFunctor((sigc.adaptor_functor4*)(&functor), &a, &b, &c, &d);
         Assert.Equal(new[] { 5, 6, 7, 8 }, received);
 
-        sigc.dz ping;
+        sigc.pointer_functor0 ping;
         ping.function = &Ping;
-        sigc.bd* noArgs = Module1.ConstructSlot((sigc.bd*)Module1.@new(8u), &ping);
+        sigc.slot0* noArgs = Module1.ConstructSlot((sigc.slot0*)Module1.@new(8u), &ping);
         pings = 0;
         Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)noArgs);
-        Module1.CallFunctor((sigc.eb*)(&ping));
+        Module1.CallFunctor((sigc.adaptor_functor0*)(&ping));
         sigc.@internal.dc visit;
         sigc.@internal.dd visitAll;
-        Module1.VisitEach(&visit, (sigc.cz*)(&functor));
-        Module1.VisitEach(&visitAll, (sigc.cz*)(&functor));
-        Module1.VisitEach(&visit, (sigc.eb*)(&ping));
-        Module1.VisitEach(&visitAll, (sigc.eb*)(&ping));
+        Module1.VisitEach(&visit, (sigc.adaptor_functor4*)(&functor));
+        Module1.VisitEach(&visitAll, (sigc.adaptor_functor4*)(&functor));
+        Module1.VisitEach(&visit, (sigc.adaptor_functor0*)(&ping));
+        Module1.VisitEach(&visitAll, (sigc.adaptor_functor0*)(&ping));
         Assert.Equal(2, pings);
         Assert.Equal(new[] { 5, 6, 7, 8 }, received);
 
@@ -69,13 +69,13 @@ public unsafe class SlotTests
     [Fact]
     public void CopiedAndAssignedSlotsOutliveTheOriginal()
     {
-        sigc.cp* original = NewSlot();
+        sigc.slot4* original = NewSlot();
         sigc.fx* copy = Module1.CopySlot((sigc.fx*)Module1.@new(8u), (sigc.fx*)original);
-        sigc.dz ping;
+        sigc.pointer_functor0 ping;
         ping.function = &Ping;
-        sigc.bd* assigned = Module1.ConstructSlot((sigc.bd*)Module1.@new(8u), &ping);
+        sigc.slot0* assigned = Module1.ConstructSlot((sigc.slot0*)Module1.@new(8u), &ping);
         void* oldRep = (void*)*(int*)assigned;
-        Module1.AssignSlot(assigned, (sigc.bd*)original);
+        Module1.AssignSlot(assigned, (sigc.slot0*)original);
         Module1.DestroySlot(original);
 
         Assert.True(Native.Freed(oldRep));
