@@ -295,9 +295,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyObjectRef(grt.ew* e)
+    internal static unsafe void DestroyObjectRef(grt.ObjectRef* e)
     {
-        csr((grt.ValueRef*)e);
+        DestroyValueRef((grt.ValueRef*)e);
     }
 
     internal static unsafe sigc.slot0* AssignSlot(sigc.slot0* e, sigc.slot0* f)
@@ -309,30 +309,31 @@ internal partial class Module1
     
     internal static unsafe void ReleaseSharedCount(boost.detail.shared_count* e)
     {
-        // A zero count word means an empty pointer, so only a non-zero count is passed to anu.
-        if(*(int*)e != 0) { anu(*(int*)e); }
+        // A zero count word means an empty pointer, so only a non-zero count is passed to
+        // ReleaseSharedRef.
+        if(*(int*)e != 0) { ReleaseSharedRef(*(int*)e); }
     }
     
     /// <summary>
-    /// The count word is copied first, then passed to ant only when non-zero, so an empty source
-    /// stays empty with no call.
+    /// The count word is copied first, then passed to AddSharedRef only when non-zero, so an empty
+    /// source stays empty with no call.
     /// </summary>
     internal static unsafe boost.detail.shared_count* CopySharedCount(boost.detail.shared_count* e, 
     boost.detail.shared_count* r)
     {
         *(int*)e = *(int*)r;
-        if(*(int*)e != 0) { ant(*(int*)e); }
+        if(*(int*)e != 0) { AddSharedRef(*(int*)e); }
         return e;
     }
     
     /// <summary>
-    /// Same rule as CopySharedCount: a zero weak count is copied with no anv call.
+    /// Same rule as CopySharedCount: a zero weak count is copied with no AddWeakRef call.
     /// </summary>
     internal static unsafe boost.detail.weak_count* CopyWeakCount(boost.detail.weak_count* e, 
     boost.detail.weak_count* r)
     {
         *(int*)e = *(int*)r;
-        if(*(int*)e != 0) { anv(*(int*)e); }
+        if(*(int*)e != 0) { AddWeakRef(*(int*)e); }
         return e;
     }
 
@@ -355,7 +356,7 @@ internal partial class Module1
     internal static unsafe void* DeleteValueRef(grt.ValueRef* e, 
     uint flags)
     {
-        csr(e);
+        DestroyValueRef(e);
         if((flags&1u) != 0u) { delete((void*)e); }
         void* result2 = (void*)e;
         return result2;
@@ -439,7 +440,7 @@ internal partial class Module1
     /// The object pointer is the first word and the shared count is at +4. Copying both makes the
     /// target share ownership with f.
     /// </summary>
-    internal static unsafe boost.bj* CopySharedPtr(boost.bj* e, boost.bj* f)
+    internal static unsafe boost.shared_ptr_Recordset_data_storage* CopySharedPtr(boost.shared_ptr_Recordset_data_storage* e, boost.shared_ptr_Recordset_data_storage* f)
     {
         *(int*)e = *(int*)f;
         CopySharedCount((boost.detail.shared_count*)((nint)e + 4), (boost.detail.shared_count*)((nint)f + 4));
@@ -449,7 +450,7 @@ internal partial class Module1
     /// <summary>
     /// Only the count at +4 is released. The object pointer word is left as it is.
     /// </summary>
-    internal static unsafe void DestroySharedPtr(boost.bj* e)
+    internal static unsafe void DestroySharedPtr(boost.shared_ptr_Recordset_data_storage* e)
     {
         ReleaseSharedCount((boost.detail.shared_count*)((nint)e + 4));
     }
@@ -538,31 +539,31 @@ internal partial class Module1
 
     internal static unsafe grt.ev* CopyRef(grt.ev* e, grt.ev* @ref)
     {
-        csq((grt.ValueRef*)e, (grt.ValueRef*)@ref);
+        ConstructValueRef((grt.ValueRef*)e, (grt.ValueRef*)@ref);
         return e;
     }
 
-    internal static unsafe grt.ew* ConstructObjectRef(grt.ew* e, grt.@internal.Object* obj)
+    internal static unsafe grt.ObjectRef* ConstructObjectRef(grt.ObjectRef* e, grt.@internal.Object* obj)
     {
-        csq((grt.ValueRef*)e, (grt.@internal.Value*)obj);
+        ConstructValueRef((grt.ValueRef*)e, (grt.@internal.Value*)obj);
         return e;
     }
 
-    internal static unsafe std.basic_string* GetClassName(grt.ew* e)
+    internal static unsafe std.basic_string* GetClassName(grt.ObjectRef* e)
     {
-        std.basic_string* result = cvg(GetObject(e));
+        std.basic_string* result = GetClassName(GetObject(e));
         return result;
     }
 
-    internal static unsafe bool IsInstanceOf(grt.ew* e, std.basic_string* klass)
+    internal static unsafe bool IsInstanceOf(grt.ObjectRef* e, std.basic_string* klass)
     {
-        bool result = cvi(GetObject(e), klass);
+        bool result = IsInstanceOf(GetObject(e), klass);
         return result;
     }
 
     internal static unsafe grt.ez* CopyRef(grt.ez* e, grt.ez* @ref)
     {
-        csq((grt.ValueRef*)e, (grt.ValueRef*)@ref);
+        ConstructValueRef((grt.ValueRef*)e, (grt.ValueRef*)@ref);
         return e;
     }
 
@@ -668,7 +669,7 @@ internal partial class Module1
     /// <summary>
     /// Returns the raw pointer from the first word, with no change to any count.
     /// </summary>
-    internal static unsafe Recordset_data_storage* GetPointer(boost.bj* e)
+    internal static unsafe Recordset_data_storage* GetPointer(boost.shared_ptr_Recordset_data_storage* e)
     {
         Recordset_data_storage* result = (Recordset_data_storage*)*(int*)e;
         return result;
@@ -870,16 +871,16 @@ internal partial class Module1
         *(int*)((nint)e + 20) = 0;
     }
 
-    internal static unsafe grt.ew* ConstructObjectRef(grt.ew* e)
+    internal static unsafe grt.ObjectRef* ConstructObjectRef(grt.ObjectRef* e)
     {
-        csq((grt.ValueRef*)e);
+        ConstructValueRef((grt.ValueRef*)e);
         return e;
     }
 
     /// <summary>
     /// The object pointer is the first word of the reference, read without any count change.
     /// </summary>
-    internal static unsafe grt.@internal.Object* GetObject(grt.ew* e)
+    internal static unsafe grt.@internal.Object* GetObject(grt.ObjectRef* e)
     {
         grt.@internal.Object* result = (grt.@internal.Object*)*(int*)e;
         return result;
@@ -1174,13 +1175,13 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe Recordset* GetPointer(boost.bi* e)
+    internal static unsafe Recordset* GetPointer(boost.shared_ptr_Recordset* e)
     {
         Recordset* result = (Recordset*)*(int*)e;
         return result;
     }
 
-    internal static unsafe Sql_editor* GetPointer(boost.bo* e)
+    internal static unsafe Sql_editor* GetPointer(boost.shared_ptr_Sql_editor* e)
     {
         Sql_editor* result = (Sql_editor*)*(int*)e;
         return result;
@@ -1205,12 +1206,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// asw runs before the optional free. Bit 0 of flags controls only the delete, and e is
-    /// returned in both cases.
+    /// DestroySharedPtr runs before the optional free. Bit 0 of flags controls only the delete, and e
+    /// is returned in both cases.
     /// </summary>
-    internal static unsafe void* DeleteSharedPtr(boost.bi* e, uint flags)
+    internal static unsafe void* DeleteSharedPtr(boost.shared_ptr_Recordset* e, uint flags)
     {
-        asw(e);
+        DestroySharedPtr(e);
         if ((flags & 1u) != 0u)
         {
             delete((void*)e);
@@ -1222,7 +1223,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the count at +4 first, then frees e only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* DeleteSharedPtr(boost.bj* e, uint flags)
+    internal static unsafe void* DeleteSharedPtr(boost.shared_ptr_Recordset_data_storage* e, uint flags)
     {
         DestroySharedPtr(e);
         if ((flags & 1u) != 0u)

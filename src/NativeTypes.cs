@@ -166,7 +166,7 @@ namespace grt
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ValueRef { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ev { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ew { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ObjectRef { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ez { }
 }
 
@@ -184,9 +184,9 @@ namespace boost
     /// <summary>
     /// Shared pointers: +0 the object, +4 the count pointer.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bi { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bj { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bo { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct shared_ptr_Recordset { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct shared_ptr_Recordset_data_storage { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct shared_ptr_Sql_editor { }
 }
 
 namespace boost.detail

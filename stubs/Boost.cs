@@ -2,17 +2,17 @@
 // count at +0, the weak count at +4 (all uses together hold one weak count), the owned object at +8.
 internal static partial class Module1
 {
-    internal static unsafe void ant(int count)
+    internal static unsafe void AddSharedRef(int count)
     {
         ++*(int*)count;
     }
 
-    internal static unsafe void anv(int count)
+    internal static unsafe void AddWeakRef(int count)
     {
         ++*(int*)((nint)count + 4);
     }
 
-    internal static unsafe void anu(int count)
+    internal static unsafe void ReleaseSharedRef(int count)
     {
         if (--*(int*)count == 0)
         {
@@ -24,7 +24,7 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe void asw(boost.bi* e)
+    internal static unsafe void DestroySharedPtr(boost.shared_ptr_Recordset* e)
     {
         ReleaseSharedCount((boost.detail.shared_count*)((nint)e + 4));
     }

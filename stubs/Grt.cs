@@ -5,17 +5,17 @@ using System;
 
 internal static partial class Module1
 {
-    internal static unsafe void csq(grt.ValueRef* e)
+    internal static unsafe void ConstructValueRef(grt.ValueRef* e)
     {
         *(int*)e = 0;
     }
 
-    internal static unsafe void csq(grt.ValueRef* e, grt.ValueRef* other)
+    internal static unsafe void ConstructValueRef(grt.ValueRef* e, grt.ValueRef* other)
     {
-        csq(e, (grt.@internal.Value*)*(int*)other);
+        ConstructValueRef(e, (grt.@internal.Value*)*(int*)other);
     }
 
-    internal static unsafe void csq(grt.ValueRef* e, grt.@internal.Value* value)
+    internal static unsafe void ConstructValueRef(grt.ValueRef* e, grt.@internal.Value* value)
     {
         *(int*)e = (int)value;
         if (value != null)
@@ -24,7 +24,7 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe void csr(grt.ValueRef* e)
+    internal static unsafe void DestroyValueRef(grt.ValueRef* e)
     {
         int value = *(int*)e;
         if (value != 0 && --*(int*)value == 0)
@@ -34,13 +34,13 @@ internal static partial class Module1
         *(int*)e = 0;
     }
 
-    internal static unsafe std.basic_string* cvg(grt.@internal.Object* e)
+    internal static unsafe std.basic_string* GetClassName(grt.@internal.Object* e)
     {
         std.basic_string* result = (std.basic_string*)*(int*)((nint)e + 4);
         return result;
     }
 
-    internal static unsafe bool cvi(grt.@internal.Object* e, std.basic_string* name)
+    internal static unsafe bool IsInstanceOf(grt.@internal.Object* e, std.basic_string* name)
     {
         ReadOnlySpan<byte> wanted = new ReadOnlySpan<byte>(StringData(name), (int)StringSize(name));
         for (int klass = *(int*)((nint)e + 4); klass != 0; klass = *(int*)((nint)klass + 28))

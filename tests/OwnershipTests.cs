@@ -20,13 +20,13 @@ public unsafe class OwnershipTests
     /// <summary>
     /// A count block with one use, the one weak count that the uses hold, and an owned object.
     /// </summary>
-    static boost.bj* NewSharedPtr(out void* owned, out int* count)
+    static boost.shared_ptr_Recordset_data_storage* NewSharedPtr(out void* owned, out int* count)
     {
         owned = Module1.@new(4u);
         count = (int*)Module1.@new(12u);
         count[0] = count[1] = 1;
         count[2] = (int)owned;
-        boost.bj* result = (boost.bj*)Module1.@new(8u);
+        boost.shared_ptr_Recordset_data_storage* result = (boost.shared_ptr_Recordset_data_storage*)Module1.@new(8u);
         *(int*)result = (int)owned;
         *(int*)((nint)result + 4) = (int)count;
         return result;
@@ -36,7 +36,7 @@ public unsafe class OwnershipTests
     public void ObjectRefsCountTheirObject()
     {
         grt.@internal.Object* obj = NewObject("db.Table", "GrtObject");
-        grt.ew* held = (grt.ew*)Module1.@new(4u);
+        grt.ObjectRef* held = (grt.ObjectRef*)Module1.@new(4u);
         *(int*)held = -1;
         Module1.ConstructObjectRef(held);
         Assert.Equal(0, *(int*)held);
@@ -47,8 +47,8 @@ public unsafe class OwnershipTests
         Assert.Equal(3, *(int*)obj);
         Assert.True(Module1.GetObject(held) == obj);
         Assert.Equal("db.Table", Module1.GetString(Module1.GetClassName(held)));
-        Module1.DestroyObjectRef((grt.ew*)copy);
-        Module1.DestroyObjectRef((grt.ew*)other);
+        Module1.DestroyObjectRef((grt.ObjectRef*)copy);
+        Module1.DestroyObjectRef((grt.ObjectRef*)other);
         Assert.Equal(1, *(int*)obj);
         Module1.DeleteValueRef((grt.ValueRef*)held, 1u);
         Assert.True(Native.Freed(obj));
@@ -58,7 +58,7 @@ public unsafe class OwnershipTests
     [Fact]
     public void InstanceOfFollowsParentClasses()
     {
-        grt.ew* held = Module1.ConstructObjectRef((grt.ew*)Module1.@new(4u), NewObject("db.Table", "GrtObject"));
+        grt.ObjectRef* held = Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new(4u), NewObject("db.Table", "GrtObject"));
 
         Assert.True(Module1.IsInstanceOf(held, Native.String("db.Table")));
         Assert.True(Module1.IsInstanceOf(held, Native.String("GrtObject")));
@@ -68,8 +68,8 @@ public unsafe class OwnershipTests
     [Fact]
     public void SharedPointersShareOwnership()
     {
-        boost.bj* first = NewSharedPtr(out void* owned, out int* count);
-        boost.bj* second = Module1.CopySharedPtr((boost.bj*)Module1.@new(8u), first);
+        boost.shared_ptr_Recordset_data_storage* first = NewSharedPtr(out void* owned, out int* count);
+        boost.shared_ptr_Recordset_data_storage* second = Module1.CopySharedPtr((boost.shared_ptr_Recordset_data_storage*)Module1.@new(8u), first);
         boost.detail.shared_count third;
         boost.detail.weak_count weak;
         Module1.CopySharedCount(&third, (boost.detail.shared_count*)((nint)first + 4));
@@ -78,13 +78,13 @@ public unsafe class OwnershipTests
         Assert.Equal(3, count[0]);
         Assert.Equal(2, count[1]);
         Assert.True(Module1.GetPointer(second) == (Recordset_data_storage*)owned);
-        Assert.True(Module1.GetPointer((boost.bi*)first) == (Recordset*)owned);
-        Assert.True(Module1.GetPointer((boost.bo*)first) == (Sql_editor*)owned);
+        Assert.True(Module1.GetPointer((boost.shared_ptr_Recordset*)first) == (Recordset*)owned);
+        Assert.True(Module1.GetPointer((boost.shared_ptr_Sql_editor*)first) == (Sql_editor*)owned);
         Module1.ReleaseSharedCount(&third);
         Module1.DeleteSharedPtr(second, 1u);
         Assert.Equal(1, count[0]);
         Assert.True(Native.Freed(second));
-        Module1.DeleteSharedPtr((boost.bi*)first, 1u);
+        Module1.DeleteSharedPtr((boost.shared_ptr_Recordset*)first, 1u);
         Assert.True(Native.Freed(owned));
         Assert.True(Native.Freed(first));
         Assert.Equal(1, count[1]);
@@ -100,18 +100,18 @@ public unsafe class OwnershipTests
         Module1.CopyWeakCount(&weak, &emptyWeak);
         Assert.Equal(0, *(int*)(&shared) | *(int*)(&weak));
 
-        boost.bj* pointer = NewSharedPtr(out void* owned, out int* count);
+        boost.shared_ptr_Recordset_data_storage* pointer = NewSharedPtr(out void* owned, out int* count);
         Module1.ReleaseSharedCount((boost.detail.shared_count*)((nint)pointer + 4));
         Assert.True(Native.Freed(owned));
         Assert.True(Native.Freed(count));
 
-        boost.bj* kept = NewSharedPtr(out _, out _);
-        boost.bi* keptRecordset = (boost.bi*)NewSharedPtr(out _, out _);
+        boost.shared_ptr_Recordset_data_storage* kept = NewSharedPtr(out _, out _);
+        boost.shared_ptr_Recordset* keptRecordset = (boost.shared_ptr_Recordset*)NewSharedPtr(out _, out _);
         Module1.DeleteSharedPtr(kept, 0u);
         Module1.DeleteSharedPtr(keptRecordset, 0u);
         Assert.False(Native.Freed(kept));
         Assert.False(Native.Freed(keptRecordset));
-        grt.ValueRef* held = (grt.ValueRef*)Module1.ConstructObjectRef((grt.ew*)Module1.@new(4u), NewObject("a", "b"));
+        grt.ValueRef* held = (grt.ValueRef*)Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new(4u), NewObject("a", "b"));
         Module1.DeleteValueRef(held, 0u);
         Assert.False(Native.Freed(held));
     }
