@@ -6,10 +6,9 @@ unsafe static partial class Module1
 {
         internal static string CppStringToNativeMultiline(std.basic_string* str)
         {
-          string returnValue = null;
           // StringSize is a byte count, decoded as UTF-8 from StringData; a size above int range
           // would overflow the cast.
-          returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+          string returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
           // Every bare LF becomes CRLF so multiline Windows Forms text boxes break lines; an
           // existing CRLF would become CR CR LF.
           return returnValue.Replace("\n", "\r\n");
@@ -24,8 +23,7 @@ unsafe static partial class Module1
 
         internal static string CppTextToNative(std.basic_string* str)
         {
-          string returnValue = null;
-          returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+          string returnValue = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
           return returnValue.Replace("\n", "\r\n");
         }
 

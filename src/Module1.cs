@@ -197,15 +197,11 @@ internal partial class Module1
 
     internal static unsafe string GetString(std.basic_string* str)
     {
-        string tmp=null;
-    
         // Decodes StringSize(str) bytes, not characters, as UTF-8, so a multi-byte character gives
         // one char for several bytes. Every "\n" then becomes "\r\n", one longer per line break:
         // "a\nb" (3 chars) comes back as "a\r\nb" (4 chars).
-        tmp=new string(StringData(str),0,(int)StringSize(str),System.Text.Encoding.UTF8 ) ;
-        string outV=tmp.Replace("\n","\r\n");
-        
-        return outV;
+        string text = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+        return text.Replace("\n", "\r\n");
     }
 
     /// <summary>
@@ -254,9 +250,7 @@ internal partial class Module1
     internal static unsafe bool IsCompatible(std._Iterator_base_aux* e, std._Iterator_base_aux* 
     _Other)
     {
-        int isnull;
-        if(*(int*)e == *(int*)_Other) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = *(int*)e == *(int*)_Other;
         return result;
     }
     
@@ -265,9 +259,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool HasContainer(std._Iterator_base_aux* e)
     {
-        int isnull;
-        if(*(int*)e != 0) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = *(int*)e != 0;
         return result;
     }
 
@@ -337,16 +329,12 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe string ConvertString(std.basic_string* str123)
+    internal static unsafe string ConvertString(std.basic_string* str)
     {
-        string tmp=null;
-    
-        // Same conversion as GetString. StringSize(str123) is a byte count, and each "\n" grows to
+        // Same conversion as GetString. StringSize(str) is a byte count, and each "\n" grows to
         // "\r\n", so the managed length can differ from the byte count in either direction.
-        tmp=new string(StringData(str123),0,(int)StringSize(str123),System.Text.Encoding.UTF8 ) ;
-        string outV=tmp.Replace("\n","\r\n");
-        
-        return outV;
+        string text = new string(StringData(str), 0, (int)StringSize(str), System.Text.Encoding.UTF8);
+        return text.Replace("\n", "\r\n");
     }
 
     /// <summary>
@@ -357,9 +345,9 @@ internal partial class Module1
     uint flags)
     {
         DestroyValueRef(e);
-        if((flags&1u) != 0u) { delete((void*)e); }
-        void* result2 = (void*)e;
-        return result2;
+        if((flags&1u) != 0u) { delete(e); }
+        void* result = e;
+        return result;
     }
 
     /// <summary>
@@ -605,9 +593,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorsDiffer(std.vector_int_const_iterator* e, std.vector_int_const_iterator* _Right)
     {
-        int isnull;
-        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = !IteratorsEqual(e, _Right);
         return result;
     }
 
@@ -629,9 +615,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorsDiffer(std.list_string.const_iterator* e, std.list_string.const_iterator* _Right)
     {
-        int isnull;
-        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = !IteratorsEqual(e, _Right);
         return result;
     }
 
@@ -653,9 +637,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorsDiffer(std.vector_string_const_iterator* e, std.vector_string_const_iterator* _Right)
     {
-        int isnull;
-        if(!IteratorsEqual(e, _Right)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = !IteratorsEqual(e, _Right);
         return result;
     }
 
@@ -759,7 +741,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Deallocate(std.allocator_string* e, std.basic_string* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.basic_string* Allocate(std.allocator_string* e, uint _Count)
@@ -893,7 +875,7 @@ internal partial class Module1
 
     internal static unsafe void Deallocate(std.allocator_int* e, int* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe int* Allocate(std.allocator_int* e, uint _Count)
@@ -1005,7 +987,7 @@ internal partial class Module1
     internal static unsafe std.vector_int_const_iterator* ConstructIterator(std.vector_int_const_iterator* e, int* _Ptr, std._Container_base_aux* _Pvector)
     {
         ConstructIteratorBase((std.hl*)e);
-        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
+        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)_Ptr || (nuint)_Ptr > (uint)(*(int*)((nint)_Pvector + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -1024,9 +1006,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int isnull;
-        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = *(int*)((nint)e + 4) == *(int*)((nint)_Right + 4);
         return result;
     }
 
@@ -1110,9 +1090,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int isnull;
-        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = *(int*)((nint)e + 4) == *(int*)((nint)_Right + 4);
         return result;
     }
 
@@ -1123,7 +1101,7 @@ internal partial class Module1
     internal static unsafe std.vector_string_const_iterator* ConstructIterator(std.vector_string_const_iterator* e, std.basic_string* _Ptr, std._Container_base_aux* _Pvector)
     {
         ConstructIteratorBase((std.hn*)e);
-        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || !((nuint)(nint)_Ptr <= (uint)(*(int*)((nint)_Pvector + 16))))
+        if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)_Ptr || (nuint)_Ptr > (uint)(*(int*)((nint)_Pvector + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -1157,9 +1135,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int isnull;
-        if(*(int*)((nint)e + 4) == *(int*)((nint)_Right + 4)) { isnull=1; } else { isnull=0; }
-        bool result = isnull!=0;
+        bool result = *(int*)((nint)e + 4) == *(int*)((nint)_Right + 4);
         return result;
     }
 
@@ -1214,9 +1190,9 @@ internal partial class Module1
         DestroySharedPtr(e);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)e);
+            delete(e);
         }
-        void* result = (void*)e;
+        void* result = e;
         return result;
     }
 
@@ -1228,9 +1204,9 @@ internal partial class Module1
         DestroySharedPtr(e);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)e);
+            delete(e);
         }
-        void* result = (void*)e;
+        void* result = e;
         return result;
     }
 }
