@@ -46,8 +46,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
     {
-        sigc.@internal.typed_slot_rep4* e = (sigc.@internal.typed_slot_rep4*)rep;
-        CallFunctor((sigc.adaptor_functor4*)((nint)e + 24), _A_arg1, _A_arg2, _A_arg3, _A_arg4);
+        CallFunctor((sigc.adaptor_functor4*)((nint)rep + 24), _A_arg1, _A_arg2, _A_arg3, _A_arg4);
     }
 
     internal static unsafe void CallFunctor(sigc.adaptor_functor4* e, int* _A_arg1, int* _A_arg2, int* _A_arg3, int* _A_arg4)
@@ -160,8 +159,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CallSlotFunctor(sigc.@internal.slot_rep* rep)
     {
-        sigc.@internal.typed_slot_rep0* e = (sigc.@internal.typed_slot_rep0*)rep;
-        CallFunctor((sigc.adaptor_functor0*)((nint)e + 24));
+        CallFunctor((sigc.adaptor_functor0*)((nint)rep + 24));
     }
 
     internal static unsafe void DestroySlot(sigc.slot0_base* e)
