@@ -25,7 +25,7 @@ static unsafe class Program
 
         sigc.pointer_functor4 functor;
         functor.function = &Handler;
-        sigc.slot4* slot = Module1.ConstructSlot((sigc.slot4*)Module1.@new(8u), &functor);
+        sigc.slot4* slot = Module1.ConstructSlot((sigc.slot4*)Module1.@new((uint)sizeof(sigc.slot4)), &functor);
         int a = 1, b = 2, c = 3, d = 4;
         Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)slot, &a, &b, &c, &d);
 

@@ -51,24 +51,24 @@ internal static partial class Module1
 
     internal static unsafe std.basic_string* AllocateStrings(uint count, int hint)
     {
-        std.basic_string* result = (std.basic_string*)@new(count * 28u);
+        std.basic_string* result = (std.basic_string*)@new(count * (uint)sizeof(std.basic_string));
         return result;
     }
 
     internal static unsafe int* AllocateInts(uint count, int hint)
     {
-        int* result = (int*)@new(count * 4u);
+        int* result = (int*)@new(count * sizeof(int));
         return result;
     }
 
     internal static unsafe uint MaxSize(std.allocator_string* e)
     {
-        return uint.MaxValue / 28u;
+        return uint.MaxValue / (uint)sizeof(std.basic_string);
     }
 
     internal static unsafe uint MaxSize(std.allocator_int* e)
     {
-        return uint.MaxValue / 4u;
+        return uint.MaxValue / sizeof(int);
     }
 
     internal static void StringVectorTooLong()
@@ -83,7 +83,7 @@ internal static partial class Module1
 
     internal static unsafe void DestroyRange(std.basic_string* first, std.basic_string* last, std.allocator_string* al)
     {
-        for (; first != last; first = (std.basic_string*)((nint)first + 28))
+        for (; first != last; first = (std.basic_string*)((nint)first + sizeof(std.basic_string)))
         {
             DestroyString(first);
         }

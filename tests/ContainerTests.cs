@@ -145,8 +145,8 @@ public unsafe class ContainerTests
     {
         std.vector_string* vector = Native.StringVector("a");
         std.vector_string* other = Native.StringVector("b");
-        std.vector_string_const_iterator* end = (std.vector_string_const_iterator*)Module1.@new(8u);
-        std.vector_string_const_iterator* otherBegin = (std.vector_string_const_iterator*)Module1.@new(8u);
+        std.vector_string_const_iterator* end = (std.vector_string_const_iterator*)Module1.@new((uint)sizeof(std.vector_string_const_iterator));
+        std.vector_string_const_iterator* otherBegin = (std.vector_string_const_iterator*)Module1.@new((uint)sizeof(std.vector_string_const_iterator));
         Module1.VectorEnd(vector, end);
         Module1.VectorBegin(other, otherBegin);
         Assert.Throws<ArgumentException>(() => Module1.Dereference(end));
@@ -154,14 +154,14 @@ public unsafe class ContainerTests
         Assert.Throws<ArgumentException>(() => Module1.IteratorsEqual(end, otherBegin));
 
         std.list_string* list = Native.StringList("a");
-        std.list_string.const_iterator* listEnd = (std.list_string.const_iterator*)Module1.@new(8u);
+        std.list_string.const_iterator* listEnd = (std.list_string.const_iterator*)Module1.@new((uint)sizeof(std.list_string.const_iterator));
         Module1.ListEnd(list, listEnd);
         Assert.Throws<ArgumentException>(() => Module1.Dereference(listEnd));
         Assert.Throws<ArgumentException>(() => Module1.Increment(listEnd));
 
         std.vector_int* ints = Native.IntVector(1, 2);
         int* first = (int*)*(int*)((nint)ints + 12);
-        std.vector_int_const_iterator* it = (std.vector_int_const_iterator*)Module1.@new(8u);
+        std.vector_int_const_iterator* it = (std.vector_int_const_iterator*)Module1.@new((uint)sizeof(std.vector_int_const_iterator));
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first, null));
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first - 1, (std._Container_base_aux*)ints));
         Assert.Throws<ArgumentException>(() => Module1.ConstructIterator(it, first + 3, (std._Container_base_aux*)ints));

@@ -16,7 +16,7 @@ internal static unsafe class Native
 
     internal static std.basic_string* String(string text)
     {
-        std.basic_string* result = (std.basic_string*)Module1.@new(28u);
+        std.basic_string* result = (std.basic_string*)Module1.@new((uint)sizeof(std.basic_string));
         SetString(result, text);
         return result;
     }
@@ -27,7 +27,7 @@ internal static unsafe class Native
     internal static T* Container<T>() where T : unmanaged
     {
         T* result = (T*)Module1.@new((uint)sizeof(T));
-        std._Aux_cont* aux = (std._Aux_cont*)Module1.@new(4u);
+        std._Aux_cont* aux = (std._Aux_cont*)Module1.@new((uint)sizeof(std._Aux_cont));
         Module1.InitAuxCont(aux, (std._Container_base_aux*)result);
         *(int*)result = (int)aux;
         return result;
@@ -40,7 +40,7 @@ internal static unsafe class Native
         foreach (string item in items)
         {
             SetString((std.basic_string*)*(int*)((nint)result + 16), item);
-            *(int*)((nint)result + 16) += 28;
+            *(int*)((nint)result + 16) += sizeof(std.basic_string);
         }
         return result;
     }
@@ -52,7 +52,7 @@ internal static unsafe class Native
         foreach (int item in items)
         {
             *(int*)*(int*)((nint)result + 16) = item;
-            *(int*)((nint)result + 16) += 4;
+            *(int*)((nint)result + 16) += sizeof(int);
         }
         return result;
     }
@@ -63,7 +63,7 @@ internal static unsafe class Native
     internal static T* List<T>() where T : unmanaged
     {
         T* result = Container<T>();
-        nint head = (nint)Module1.@new(36u);
+        nint head = (nint)Module1.@new((uint)sizeof(std.hf._Node));
         *(int*)head = *(int*)(head + 4) = (int)head;
         *(int*)((nint)result + 20) = (int)head;
         return result;
@@ -75,7 +75,7 @@ internal static unsafe class Native
     internal static std.hf._Node* AddNode(void* list)
     {
         nint head = *(int*)((nint)list + 20);
-        nint node = (nint)Module1.@new(36u);
+        nint node = (nint)Module1.@new((uint)sizeof(std.hf._Node));
         nint last = *(int*)(head + 4);
         *(int*)node = (int)head;
         *(int*)(node + 4) = (int)last;

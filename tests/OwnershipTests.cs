@@ -26,7 +26,7 @@ public unsafe class OwnershipTests
         count = (int*)Module1.@new(12u);
         count[0] = count[1] = 1;
         count[2] = (int)owned;
-        boost.shared_ptr_Recordset_data_storage* result = (boost.shared_ptr_Recordset_data_storage*)Module1.@new(8u);
+        boost.shared_ptr_Recordset_data_storage* result = (boost.shared_ptr_Recordset_data_storage*)Module1.@new((uint)sizeof(boost.shared_ptr_Recordset_data_storage));
         *(int*)result = (int)owned;
         *(int*)((nint)result + 4) = (int)count;
         return result;
@@ -36,13 +36,13 @@ public unsafe class OwnershipTests
     public void ObjectRefsCountTheirObject()
     {
         grt.@internal.Object* obj = NewObject("db.Table", "GrtObject");
-        grt.ObjectRef* held = (grt.ObjectRef*)Module1.@new(4u);
+        grt.ObjectRef* held = (grt.ObjectRef*)Module1.@new((uint)sizeof(grt.ObjectRef));
         *(int*)held = -1;
         Module1.ConstructObjectRef(held);
         Assert.Equal(0, *(int*)held);
         Module1.ConstructObjectRef(held, obj);
-        grt.ev* copy = Module1.CopyRef((grt.ev*)Module1.@new(4u), (grt.ev*)held);
-        grt.ez* other = Module1.CopyRef((grt.ez*)Module1.@new(4u), (grt.ez*)held);
+        grt.ev* copy = Module1.CopyRef((grt.ev*)Module1.@new((uint)sizeof(grt.ev)), (grt.ev*)held);
+        grt.ez* other = Module1.CopyRef((grt.ez*)Module1.@new((uint)sizeof(grt.ez)), (grt.ez*)held);
 
         Assert.Equal(3, *(int*)obj);
         Assert.True(Module1.GetObject(held) == obj);
@@ -58,7 +58,7 @@ public unsafe class OwnershipTests
     [Fact]
     public void InstanceOfFollowsParentClasses()
     {
-        grt.ObjectRef* held = Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new(4u), NewObject("db.Table", "GrtObject"));
+        grt.ObjectRef* held = Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new((uint)sizeof(grt.ObjectRef)), NewObject("db.Table", "GrtObject"));
 
         Assert.True(Module1.IsInstanceOf(held, Native.String("db.Table")));
         Assert.True(Module1.IsInstanceOf(held, Native.String("GrtObject")));
@@ -69,7 +69,7 @@ public unsafe class OwnershipTests
     public void SharedPointersShareOwnership()
     {
         boost.shared_ptr_Recordset_data_storage* first = NewSharedPtr(out void* owned, out int* count);
-        boost.shared_ptr_Recordset_data_storage* second = Module1.CopySharedPtr((boost.shared_ptr_Recordset_data_storage*)Module1.@new(8u), first);
+        boost.shared_ptr_Recordset_data_storage* second = Module1.CopySharedPtr((boost.shared_ptr_Recordset_data_storage*)Module1.@new((uint)sizeof(boost.shared_ptr_Recordset_data_storage)), first);
         boost.detail.shared_count third;
         boost.detail.weak_count weak;
         Module1.CopySharedCount(&third, (boost.detail.shared_count*)((nint)first + 4));
@@ -111,7 +111,7 @@ public unsafe class OwnershipTests
         Module1.DeleteSharedPtr(keptRecordset, 0u);
         Assert.False(Native.Freed(kept));
         Assert.False(Native.Freed(keptRecordset));
-        grt.ValueRef* held = (grt.ValueRef*)Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new(4u), NewObject("a", "b"));
+        grt.ValueRef* held = (grt.ValueRef*)Module1.ConstructObjectRef((grt.ObjectRef*)Module1.@new((uint)sizeof(grt.ObjectRef)), NewObject("a", "b"));
         Module1.DeleteValueRef(held, 0u);
         Assert.False(Native.Freed(held));
     }

@@ -13,7 +13,7 @@ public unsafe class SlotTests
     {
         sigc.pointer_functor4 functor;
         functor.function = &Handler;
-        return Module1.ConstructSlot((sigc.slot4*)Module1.@new(8u), &functor);
+        return Module1.ConstructSlot((sigc.slot4*)Module1.@new((uint)sizeof(sigc.slot4)), &functor);
     }
 
     static void Call(void* slot, int a, int b, int c, int d)
@@ -36,7 +36,7 @@ public unsafe class SlotTests
 
         sigc.pointer_functor0 ping;
         ping.function = &Ping;
-        sigc.slot0* noArgs = Module1.ConstructSlot((sigc.slot0*)Module1.@new(8u), &ping);
+        sigc.slot0* noArgs = Module1.ConstructSlot((sigc.slot0*)Module1.@new((uint)sizeof(sigc.slot0)), &ping);
         pings = 0;
         Module1.CallSlotFunctor((sigc.@internal.slot_rep*)*(int*)noArgs);
         Module1.CallFunctor((sigc.adaptor_functor0*)(&ping));
@@ -58,7 +58,7 @@ public unsafe class SlotTests
 
         nint impl = (nint)Module1.@new(4u);
         *(int*)impl = 2;
-        sigc.ed* signal = (sigc.ed*)Module1.@new(8u);
+        sigc.ed* signal = (sigc.ed*)Module1.@new((uint)sizeof(sigc.ed));
         *(int*)((nint)signal + 4) = (int)impl;
         Module1.DestroySignal(signal);
         Assert.Equal(1, *(int*)impl);
@@ -70,10 +70,10 @@ public unsafe class SlotTests
     public void CopiedAndAssignedSlotsOutliveTheOriginal()
     {
         sigc.slot4* original = NewSlot();
-        sigc.fx* copy = Module1.CopySlot((sigc.fx*)Module1.@new(8u), (sigc.fx*)original);
+        sigc.fx* copy = Module1.CopySlot((sigc.fx*)Module1.@new((uint)sizeof(sigc.fx)), (sigc.fx*)original);
         sigc.pointer_functor0 ping;
         ping.function = &Ping;
-        sigc.slot0* assigned = Module1.ConstructSlot((sigc.slot0*)Module1.@new(8u), &ping);
+        sigc.slot0* assigned = Module1.ConstructSlot((sigc.slot0*)Module1.@new((uint)sizeof(sigc.slot0)), &ping);
         void* oldRep = (void*)*(int*)assigned;
         Module1.AssignSlot(assigned, (sigc.slot0*)original);
         Module1.DestroySlot(original);

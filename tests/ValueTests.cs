@@ -24,11 +24,11 @@ public unsafe class ValueTests
     [Fact]
     public void KeyInfoIsCopiedAndDestroyed()
     {
-        mdc.KeyInfo* source = (mdc.KeyInfo*)Module1.@new(32u);
+        mdc.KeyInfo* source = (mdc.KeyInfo*)Module1.@new((uint)sizeof(mdc.KeyInfo));
         *(int*)source = 42;
         Native.SetString((std.basic_string*)((nint)source + 4), "Ctrl+S");
-        mdc.KeyInfo* copy = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new(32u), source);
-        mdc.KeyInfo* empty = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new(32u));
+        mdc.KeyInfo* copy = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new((uint)sizeof(mdc.KeyInfo)), source);
+        mdc.KeyInfo* empty = Module1.ConstructKeyInfo((mdc.KeyInfo*)Module1.@new((uint)sizeof(mdc.KeyInfo)));
         Module1.DestroyKeyInfo(source);
 
         Assert.Equal(42, *(int*)copy);
@@ -49,7 +49,7 @@ public unsafe class ValueTests
     [Fact]
     public void WhatReadsTheLogicErrorMessage()
     {
-        std.logic_error* error = (std.logic_error*)Module1.@new(40u);
+        std.logic_error* error = (std.logic_error*)Module1.@new((uint)sizeof(std.logic_error));
         Native.SetString((std.basic_string*)((nint)error + 12), "vector<T> too long");
 
         Assert.Equal("vector<T> too long", new string(Module1.What(error)));
