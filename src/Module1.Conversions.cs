@@ -34,8 +34,8 @@ unsafe static partial class Module1
         }
 
         /// <summary>
-        /// Walks the vector from begin to end with std.vector_int_const_iterator iterators: each iterator's element
-        /// pointer sits at +4 and steps by one 4-byte int.
+        /// Walks the vector from begin to end with const iterators: each iterator's element pointer
+        /// sits at +4 and steps by one 4-byte int.
         /// </summary>
         internal static List<int> ConvertIntVector(std.vector_int* input)
         {

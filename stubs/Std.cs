@@ -1,9 +1,9 @@
 // Stand-in for the C runtime and the C++ standard library that Module1 calls.
 // A native string (std.basic_string, 28 bytes) is laid out here as: +0 a pointer to its own heap
 // block of bytes with a NUL after them (allocated also for an empty string), +4 the byte count; the
-// other 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's address;
-// list nodes are +0 next, +4 prev, +8 value. The checked-iterator failures and the length errors
-// that end the native process are thrown here instead.
+// other 20 bytes are unused. Containers hold an aux block at +0 whose word 0 is the container's
+// address; list nodes are +0 next, +4 prev, +8 value. The checked-iterator failures and the length
+// errors that end the native process are thrown here instead.
 using System;
 
 internal static partial class Module1

@@ -71,31 +71,31 @@ public unsafe class ContainerTests
         }
         int head = *(int*)((nint)list + 20);
         int firstNode = *(int*)head;
-        std.list_string.iterator constBegin, constEnd;
-        Module1.ListBegin(list, &constBegin);
-        Module1.ListEnd(list, &constEnd);
+        std.list_string.iterator iteratorBegin, iteratorEnd;
+        Module1.ListBegin(list, &iteratorBegin);
+        Module1.ListEnd(list, &iteratorEnd);
 
         Assert.Equal(new[] { "first", "zweite ü" }, read);
-        Assert.Equal(firstNode, *(int*)((nint)(&constBegin) + 4));
-        Assert.Equal(head, *(int*)((nint)(&constEnd) + 4));
+        Assert.Equal(firstNode, *(int*)((nint)(&iteratorBegin) + 4));
+        Assert.Equal(head, *(int*)((nint)(&iteratorEnd) + 4));
         Module1.TidyList(list);
         Assert.Equal(0, *(int*)((nint)list + 20));
         Assert.True(Native.Freed((void*)head));
         Assert.True(Native.Freed((void*)firstNode));
 
-        std.bu* ints = Native.List<std.bu>();
-        std.hf._Node* node = Native.AddNode(ints);
-        Native.AddNode(ints);
-        head = *(int*)((nint)ints + 20);
+        std.bu* otherList = Native.List<std.bu>();
+        std.hf._Node* node = Native.AddNode(otherList);
+        Native.AddNode(otherList);
+        head = *(int*)((nint)otherList + 20);
         std.bu.bw begin;
-        std.bu.bv constBeginOfInts, constEndOfInts;
-        Module1.ListBegin(ints, &begin);
-        Module1.ListBegin(ints, &constBeginOfInts);
-        Module1.ListEnd(ints, &constEndOfInts);
+        std.bu.bv otherBegin, otherEnd;
+        Module1.ListBegin(otherList, &begin);
+        Module1.ListBegin(otherList, &otherBegin);
+        Module1.ListEnd(otherList, &otherEnd);
         Assert.Equal((int)node, *(int*)((nint)(&begin) + 4));
-        Assert.Equal((int)node, *(int*)((nint)(&constBeginOfInts) + 4));
-        Assert.Equal(head, *(int*)((nint)(&constEndOfInts) + 4));
-        Module1.TidyList(ints);
+        Assert.Equal((int)node, *(int*)((nint)(&otherBegin) + 4));
+        Assert.Equal(head, *(int*)((nint)(&otherEnd) + 4));
+        Module1.TidyList(otherList);
         Assert.True(Native.Freed((void*)head));
         Assert.True(Native.Freed(node));
     }
